@@ -11,6 +11,7 @@ namespace AlbeZo
     using Aspose.Email;
     using Aspose.Email.Mapi;
     using Aspose.Email.Storage.Pst;
+    using MimeConverter;
     using Paravit;
     using ListView = System.Windows.Forms.ListView;
     using SaveOptions = Aspose.Email.SaveOptions;

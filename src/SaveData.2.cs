@@ -1,9 +1,9 @@
 /*
  * Prepares conversion output on disk: CreatePST opens or creates an Outlook PST through
- * Aspose.Email and keeps it in F3Iqpfcbdr, which initFolder, AddFolder and ReleaseStore then use,
+ * Aspose.Email and keeps it in pstFile, which initFolder, AddFolder and ReleaseStore then use,
  * so CreatePST must run first and ReleaseStore last. initFolder and AddFolder split a path on the
  * platform directory separator and walk down from the store's root, reusing folders whose display
- * name matches and adding the rest. initFolder also leaves the resolved folder in uooqqoR9G0.
+ * name matches and adding the rest. initFolder also leaves the resolved folder in currentFolderInfo.
  * SaveMail builds a multipart MIME message from delimited address strings, a date, a subject,
  * "/ATT/"-separated attachment paths and a body, and writes it to a file. tidyHTML and
  * GetFileContent are text helpers.
@@ -13,6 +13,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Aspose.Email.Storage.Pst;
+using MimeConverter;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Runtime.CompilerServices;
@@ -78,7 +79,7 @@ namespace AlbeZo
 
         /// <summary>
         /// Finds or creates the folder chain named by FolderPath under the root of the store in
-        /// F3Iqpfcbdr, stores the last folder reached in uooqqoR9G0 and returns that folder's full
+        /// pstFile, stores the last folder reached in currentFolderInfo and returns that folder's full
         /// path. Folders added here get no explicit container class, unlike in AddFolder.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -89,10 +90,10 @@ namespace AlbeZo
                 // On Windows "Inbox\Work" splits into "Inbox" and "Work"; Inbox is looked up under
                 // the root, then Work under Inbox.
                 string[] subFolders = FolderPath.Split(Path.DirectorySeparatorChar);
-                FolderInfo root = F3Iqpfcbdr.RootFolder;
+                FolderInfo root = pstFile.RootFolder;
                 foreach (string subFolder in subFolders)
                 {
-                    if (F3Iqpfcbdr != null)
+                    if (pstFile != null)
                     {
                         try
                         {
@@ -127,7 +128,7 @@ namespace AlbeZo
                 // If a segment fails, its exception is swallowed by the inner catch and root stays
                 // at the last folder reached, so later segments are resolved under that folder
                 // instead.
-                uooqqoR9G0 = root;
+                currentFolderInfo = root;
 
 
             }
@@ -135,13 +136,13 @@ namespace AlbeZo
             {
 
             }
-            // If the outer block throws before the assignment above, uooqqoR9G0 keeps its value
+            // If the outer block throws before the assignment above, currentFolderInfo keeps its value
             // from an earlier call, and that folder's path is returned.
-            return uooqqoR9G0.RetrieveFullPath();
+            return currentFolderInfo.RetrieveFullPath();
 
         }
         /// <summary>
-        /// Sets F3Iqpfcbdr to a PST at Path; the display name change and the standard folders are
+        /// Sets pstFile to a PST at Path; the display name change and the standard folders are
         /// applied only when PSTStoreName is not empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -151,13 +152,13 @@ namespace AlbeZo
             // of being overwritten.
             if (!File.Exists(Path))
             {
-                F3Iqpfcbdr = PersonalStorage.Create(Path, FileFormatVersion.Unicode);
+                pstFile = PersonalStorage.Create(Path, FileFormatVersion.Unicode);
             }
             else
             {
                 // The second argument opens the existing PST so it can be written, which the
                 // folder methods and renaming below need.
-                F3Iqpfcbdr = PersonalStorage.FromFile(Path, true);
+                pstFile = PersonalStorage.FromFile(Path, true);
             }
 
             /*-----------------for renaming the PST store----------------*/
@@ -165,20 +166,20 @@ namespace AlbeZo
             {
                 // Only the store's display name changes; the file name on disk stays as given in
                 // Path.
-                F3Iqpfcbdr.Store.ChangeDisplayName(PSTStoreName);
+                pstFile.Store.ChangeDisplayName(PSTStoreName);
                 /*----------for adding the predefined sub-folders of the PST root-----------*/
                 try
                 {
                     // All seven folders share one try block, so the first call that throws, for
                     // example on a store that already has that folder, skips the ones after it
                     // without any error being reported.
-                    F3Iqpfcbdr.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems); //Sent Items
-                    F3Iqpfcbdr.CreatePredefinedFolder("Junk Email", StandardIpmFolder.JunkEmail); //Junk Email
-                    F3Iqpfcbdr.CreatePredefinedFolder("Trash", StandardIpmFolder.DeletedItems); //Deleted Items
-                    F3Iqpfcbdr.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);//Inbox
-                    F3Iqpfcbdr.CreatePredefinedFolder("Drafts", StandardIpmFolder.Drafts); //Drafts
-                    F3Iqpfcbdr.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);//Outbox
-                    F3Iqpfcbdr.CreatePredefinedFolder("Notes", StandardIpmFolder.Note);
+                    pstFile.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems); //Sent Items
+                    pstFile.CreatePredefinedFolder("Junk Email", StandardIpmFolder.JunkEmail); //Junk Email
+                    pstFile.CreatePredefinedFolder("Trash", StandardIpmFolder.DeletedItems); //Deleted Items
+                    pstFile.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);//Inbox
+                    pstFile.CreatePredefinedFolder("Drafts", StandardIpmFolder.Drafts); //Drafts
+                    pstFile.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);//Outbox
+                    pstFile.CreatePredefinedFolder("Notes", StandardIpmFolder.Note);
                 }
                 catch
                 {
@@ -190,7 +191,7 @@ namespace AlbeZo
 
 
         /// <summary>
-        /// Disposes the store in F3Iqpfcbdr and swallows any error; the field still points at the
+        /// Disposes the store in pstFile and swallows any error; the field still points at the
         /// disposed store, so CreatePST must run again before initFolder or AddFolder.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,7 +199,7 @@ namespace AlbeZo
         {
             try
             {
-                F3Iqpfcbdr.Dispose();
+                pstFile.Dispose();
             }
             catch
             {
@@ -238,12 +239,12 @@ namespace AlbeZo
             {
                 FolderType = "IPF.StickyNote";
             }
-            // Reading RootFolder here needs F3Iqpfcbdr to be set already, so the null check inside
+            // Reading RootFolder here needs pstFile to be set already, so the null check inside
             // the loop cannot stand in for having called CreatePST.
-            FolderInfo root = F3Iqpfcbdr.RootFolder;
+            FolderInfo root = pstFile.RootFolder;
             foreach (string subFolder in subFolders)
             {
-                if (F3Iqpfcbdr != null)
+                if (pstFile != null)
                 {
                     try
                     {
@@ -309,7 +310,7 @@ namespace AlbeZo
                 }
 
             }
-            return F3Iqpfcbdr.RootFolder.RetrieveFullPath();
+            return pstFile.RootFolder.RetrieveFullPath();
         }
         /// <summary>
         /// Builds a multipart/mixed MIME message with the addresses, date, subject, attachments and

@@ -1,9 +1,9 @@
 /*
  * Lets the user choose an output folder, builds an output file path from it, cancels the running
  * export, maps a source mailbox type to a Mailclient id, and turns HTML bodies into plain text.
- * ExportPSTButton_Click stores the chosen folder in p3qqxjDpmr, and getPSTPath reads it, so the
+ * ExportPSTButton_Click stores the chosen folder in gDestinationFolder, and getPSTPath reads it, so the
  * folder must be picked before a path is built. btnCancl_Click and SaveData_FormClosing both act
- * on the shared HJ7qHnciaQ thread and clear HjNqTdn6DA. ConvertHtmlToText and
+ * on the shared mboxConverter thread and clear objRef. ConvertHtmlToText and
  * RemoveSpecialCharacters are pure string passes that need no form state.
  */
 using System;
@@ -153,8 +153,8 @@ namespace AlbeZo
             // Any result other than OK leaves the previously chosen folder in place.
             if (fbd == DialogResult.OK)
             {
-                p3qqxjDpmr = fb.SelectedPath;
-                Umdq3XDDrP.Text = p3qqxjDpmr;
+                gDestinationFolder = fb.SelectedPath;
+                outputPathTextBox.Text = gDestinationFolder;
             }
         }
 
@@ -163,7 +163,7 @@ namespace AlbeZo
         {
 
             // The name is DestinationStoreName plus ".pst" in the chosen folder.
-            string Filepath = p3qqxjDpmr + "\\" + DestinationStoreName + ".pst";
+            string Filepath = gDestinationFolder + "\\" + DestinationStoreName + ".pst";
             if (File.Exists(Filepath))
             {
                 // The stamp uses the current culture's format, with slashes, backslashes, colons
@@ -174,7 +174,7 @@ namespace AlbeZo
                 d3b = d3b.Replace("\\", "");
                 d3b = d3b.Replace(":", "");
                 d3b = d3b.Replace(" ", "");
-                Filepath = p3qqxjDpmr + "\\" + DestinationStoreName + d3b + ".pst";
+                Filepath = gDestinationFolder + "\\" + DestinationStoreName + d3b + ".pst";
                 return Filepath;
             }
             return Filepath;
@@ -188,16 +188,16 @@ namespace AlbeZo
             if (result1 == DialogResult.Yes)
             {
                 // The flag is set before the thread is touched.
-                xo5qmqhnku = 1;
+                gCounter = 1;
                 try
                 {
                     // The state is compared as enum names in text, so it matches only when the
                     // state is exactly Running. Any exception is swallowed, and the form closes
                     // either way.
-                    if (HJ7qHnciaQ.ThreadState.ToString() == ThreadState.Running.ToString() && HJ7qHnciaQ != null)
+                    if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
                     {
-                        HJ7qHnciaQ.Suspend();
-                        HjNqTdn6DA = null;
+                        mboxConverter.Suspend();
+                        objRef = null;
                     }
                 }
                 catch { }
@@ -212,10 +212,10 @@ namespace AlbeZo
             // any exception from the check or from Suspend, so closing always goes ahead.
             try
             {
-                if (HJ7qHnciaQ.ThreadState.ToString() == ThreadState.Running.ToString() && HJ7qHnciaQ != null)
+                if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
                 {
-                    HJ7qHnciaQ.Suspend();
-                    HjNqTdn6DA = null;
+                    mboxConverter.Suspend();
+                    objRef = null;
                 }
             }
             catch { }

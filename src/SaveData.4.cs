@@ -1,8 +1,8 @@
 /*
- * Fills the F0iq2fwuf5 tree with the source store's folders for one item kind, and tracks the
+ * Fills the folderTreeView tree with the source store's folders for one item kind, and tracks the
  * chosen output extension in B34qsknKVj. BuildTreeView adds a root node keyed by SourceOSTPath,
  * then walks FolderList. It splits each folder's FullPath into segments and creates or reuses one
- * node per segment, recording every new node in HPjqvyhgV4. BtnSave_Click runs it for mail folders
+ * node per segment, recording every new node in TreeNodesAddedForVerification. BtnSave_Click runs it for mail folders
  * and then switches which option controls are enabled. Each format radio handler overwrites
  * B34qsknKVj, so the last one to run sets the extension, and three of them also tie a control's
  * Enabled state to a checkbox.
@@ -26,7 +26,7 @@ namespace AlbeZo
             int popnum = 10;
             // The root's key and text are both SourceOSTPath, and its text is what gets stripped
             // from each FullPath below.
-            F0iq2fwuf5.Nodes.Add(SourceOSTPath, SourceOSTPath, popnum, popnum);
+            folderTreeView.Nodes.Add(SourceOSTPath, SourceOSTPath, popnum, popnum);
 
             // Every branch resets FolderPath and tn for each item, so one folder's walk never
             // continues from another's.
@@ -46,7 +46,7 @@ namespace AlbeZo
                         // Example: with root text "C:\a.ost" and FullPath "C:\a.ost\Inbox\Sub",
                         // Replace gives "\Inbox\Sub", and Split gives "", "Inbox" and "Sub"; the
                         // empty leading piece is skipped below.
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
@@ -62,13 +62,13 @@ namespace AlbeZo
                                 // Find with searchAllChildren true looks up the key anywhere in
                                 // the tree; reusing a found node keeps its original image, and
                                 // folders with a shared ancestor share one node.
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        TreeNodesAddedForVerification.Add(tn);
                                         // Mail nodes start checked, and so do feed nodes; task,
                                         // calendar, journal and note nodes are added unchecked.
                                         tn.Checked = true;
@@ -76,7 +76,7 @@ namespace AlbeZo
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                         tn.Checked = true;
                                     }
                                 }
@@ -101,25 +101,25 @@ namespace AlbeZo
                     // also accepts any longer class that includes "ipf.task".
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.task"))
                     {
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
                             {
                                 FolderPath = FolderPath + item1 + '\\';
                                 popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
@@ -141,26 +141,26 @@ namespace AlbeZo
                     // walked; a found node is reused exactly as in the mail branch.
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.appointment"))
                     {
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
                             {
                                 FolderPath = FolderPath + item1 + '\\';
                                 popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                     
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
@@ -182,25 +182,25 @@ namespace AlbeZo
                     // the walk is otherwise the same as for mail, without checking nodes.
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.journal"))
                     {
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
                             {
                                 FolderPath = FolderPath + item1 + '\\';
                                 popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }                        
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
@@ -222,25 +222,25 @@ namespace AlbeZo
                     // appear in the notes tree as well.
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.note"))
                     {
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
                             {
                                 FolderPath = FolderPath + item1 + '\\';
                                 popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }                        
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
@@ -262,27 +262,27 @@ namespace AlbeZo
                     // plain note folders are left out of the feed tree.
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.note.rss.channel"))
                     {
-                        string[] FolderNames = item.FullPath.Replace(F0iq2fwuf5.Nodes[0].Text, "").Split('\\');
+                        string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
                         foreach (string item1 in FolderNames)
                         {
                             if (item1 != "")
                             {
                                 FolderPath = FolderPath + item1 + '\\';
                                 popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = F0iq2fwuf5.Nodes.Find(FolderPath, true);
+                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
                                 if (T.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = F0iq2fwuf5.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
                                         tn.Checked = true;
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }                            
                                     else
                                     {
                                         tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
                                         tn.Checked = true;
-                                        HPjqvyhgV4.Add(tn);
+                                        TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
@@ -314,10 +314,10 @@ namespace AlbeZo
             // Sets the mbox extension directly, whatever radio button is checked.
             B34qsknKVj = ".mbox";
             BuildTreeView(FolderType.Outlook_MailFileExtension);
-            F0iq2fwuf5.ExpandAll();
-            MCYqSp9pYx.Enabled = false;
-            iE9qN0CBJc.Enabled = false;
-            oxmqg0xLyc.Enabled = true;
+            folderTreeView.ExpandAll();
+            format2OptionCheckBox.Enabled = false;
+            format3OptionCheckBox.Enabled = false;
+            generalOptionCheckBox.Enabled = true;
         }
 
         /// <summary>
@@ -350,15 +350,15 @@ namespace AlbeZo
         }
 
         /// <summary>
-        /// oxmqg0xLyc.Enabled follows XN8qtBo8PQ.Checked as read at the moment this handler runs.
+        /// generalOptionCheckBox.Enabled follows formatRadioButton1.Checked as read at the moment this handler runs.
         /// </summary>
         private void raaMBOX_CheckedChanged(object e, EventArgs i)
         {
             B34qsknKVj = ".mbox";
-            if (XN8qtBo8PQ.Checked)
-                oxmqg0xLyc.Enabled = true;
+            if (formatRadioButton1.Checked)
+                generalOptionCheckBox.Enabled = true;
             else
-                oxmqg0xLyc.Enabled = false;
+                generalOptionCheckBox.Enabled = false;
         }
 
         private void radioButtonEmlx_CheckedChanged(object e, EventArgs i)
@@ -375,36 +375,36 @@ namespace AlbeZo
         }
 
         /// <summary>
-        /// Sets the e2k extension; MCYqSp9pYx.Enabled then mirrors mXAqEvb03D.Checked.
+        /// Sets the e2k extension; format2OptionCheckBox.Enabled then mirrors formatRadioButton2.Checked.
         /// </summary>
         private void radioButtonE2K_CheckedChanged(object e, EventArgs i)
         {
             B34qsknKVj = ".e2k";
-            if (mXAqEvb03D.Checked)
-                MCYqSp9pYx.Enabled = true;
+            if (formatRadioButton2.Checked)
+                format2OptionCheckBox.Enabled = true;
             else
-                MCYqSp9pYx.Enabled = false;
+                format2OptionCheckBox.Enabled = false;
         }
 
         /// <summary>
-        /// Sets the pst extension; iE9qN0CBJc.Enabled then mirrors y9Tq7hRHuD.Checked.
+        /// Sets the pst extension; format3OptionCheckBox.Enabled then mirrors formatRadioButton3.Checked.
         /// </summary>
         private void radioButtonPST_CheckedChanged(object e, EventArgs i)
         {
             B34qsknKVj = ".pst";
-            if (y9Tq7hRHuD.Checked)
-                iE9qN0CBJc.Enabled = true;
+            if (formatRadioButton3.Checked)
+                format3OptionCheckBox.Enabled = true;
             else
-                iE9qN0CBJc.Enabled = false;
+                format3OptionCheckBox.Enabled = false;
         }
 
         protected override void Dispose(bool disposing)
         {
-            // IkHqeMPTOI is released only on an explicit dispose, when disposing is true, and only
+            // components is released only on an explicit dispose, when disposing is true, and only
             // if it was created.
-            if (disposing && IkHqeMPTOI != null)
+            if (disposing && components != null)
             {
-                IkHqeMPTOI.Dispose();
+                components.Dispose();
             }
             // The base call runs on both paths and disposes the form's own resources.
             base.Dispose(disposing);

@@ -10,6 +10,38 @@ namespace AlbeZo
 {
     public partial class SaveData : Form
     {
+        private System.Windows.Forms.TextBox outputPathTextBox;
+        private System.Windows.Forms.GroupBox formatGroupBox;
+        private System.Windows.Forms.CheckBox generalOptionCheckBox;
+        private System.Windows.Forms.CheckBox format3OptionCheckBox;
+        private System.Windows.Forms.RadioButton formatRadioButton3;
+        private System.Windows.Forms.CheckBox format2OptionCheckBox;
+        private System.Windows.Forms.RadioButton formatRadioButton2;
+        private System.Windows.Forms.RadioButton formatRadioButton1;
+        private System.Windows.Forms.RadioButton formatRadioButton7;
+        private System.Windows.Forms.RadioButton formatRadioButton6;
+        private System.Windows.Forms.RadioButton formatRadioButton4;
+        private System.Windows.Forms.RadioButton formatRadioButton5;
+        private System.Windows.Forms.RadioButton formatRadioButton8;
+        private System.Windows.Forms.GroupBox destinationGroupBox;
+        private System.Windows.Forms.Button browseButton;
+        private System.Windows.Forms.LinkLabel destinationLinkLabel;
+        private System.Windows.Forms.Button convertButton;
+        private System.Windows.Forms.Button closeButton;
+        private System.Windows.Forms.LinkLabel statusLinkLabel;
+        private System.Windows.Forms.ProgressBar progressBar;
+        private System.Windows.Forms.Label progressLabel;
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
+        private System.Windows.Forms.LinkLabel currentItemLinkLabel;
+        private System.Windows.Forms.TreeView folderTreeView;
+        private System.Windows.Forms.ImageList folderImageList;
+        private System.Windows.Forms.StatusStrip statusStrip;
+        private System.Windows.Forms.Panel separatorPanel;
+        private System.Windows.Forms.LinkLabel formatLinkLabel;
+        private System.Windows.Forms.Panel loadingPanel;
+        private MRG.Controls.UI.LoadingCircle loadingCircle;
+        private System.Windows.Forms.Label loadingLabel;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
@@ -454,7 +486,7 @@ namespace AlbeZo
             {
                 if (formatRadioButton2.Checked && format2OptionCheckBox.Checked)
                 {
-                    string reportPath = outputPath + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(31010);
+                    string reportPath = gDestinationFolder + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(31010);
                     reportWriter = new StreamWriter(reportPath, false, System.Text.Encoding.UTF8);
                 }
             }
@@ -466,7 +498,7 @@ namespace AlbeZo
             {
                 if (formatRadioButton3.Checked && format3OptionCheckBox.Checked)
                 {
-                    string reportPath = outputPath + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(31046);
+                    string reportPath = gDestinationFolder + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(31046);
                     reportWriter = new StreamWriter(reportPath, false, System.Text.Encoding.UTF8);
                 }
             }

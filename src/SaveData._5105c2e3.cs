@@ -27,24 +27,24 @@ namespace AlbeZo
 				{
 					// On the worker thread the controls must be changed through Invoke. Otherwise
 					// the same changes are made directly in the else branch.
-					if (this.btnRun.InvokeRequired)
+					if (this.convertButton.InvokeRequired)
 					{
-						this.btnRun.Invoke(new MethodInvoker(this.DisableControls));
+						this.convertButton.Invoke(new MethodInvoker(this.PrepareConversion));
 					}
 					else
 					{
-						this.btnRun.Enabled = false;
-						this.btnDataFilePath.Enabled = false;
-						this.progressBarLoader.Visible = true;
-						this.marqueeProgressBarControl1.Active = true;
+						this.convertButton.Enabled = false;
+						this.browseButton.Enabled = false;
+						this.loadingPanel.Visible = true;
+						this.loadingCircle.Active = true;
 						try
 						{
 							// The shared writer is opened only when both options are checked. It
 							// is closed at the end under the same conditions.
-							if (this.checkBoxAllFolders.Checked && this.checkBoxSeparateFiles.Checked)
+							if (this.formatRadioButton2.Checked && this.format2OptionCheckBox.Checked)
 							{
-								string filePath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A19038";
-								this.fwrite = new StreamWriter(filePath, false, Encoding.UTF8);
+								string filePath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19038";
+								this.reportWriter = new StreamWriter(filePath, false, Encoding.UTF8);
 							}
 						}
 						catch
@@ -54,10 +54,10 @@ namespace AlbeZo
 						{
 							// If both pairs of options are checked, this second writer replaces
 							// the one opened just above it.
-							if (this.checkSplitEml.Checked && this.checkFileSeperator.Checked)
+							if (this.formatRadioButton3.Checked && this.format3OptionCheckBox.Checked)
 							{
-								string filePath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A19249";
-								this.fwrite = new StreamWriter(filePath, false, Encoding.UTF8);
+								string filePath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19249";
+								this.reportWriter = new StreamWriter(filePath, false, Encoding.UTF8);
 							}
 						}
 						catch
@@ -73,9 +73,10 @@ namespace AlbeZo
 						// In merged MBOX mode, one writer is opened here for every folder and
 						// closed after all branches finish. Otherwise each folder opens and closes
 						// its own writer.
-						if (this.mergePstFiles.Checked && this.PstConversionType == "MBOX")
+						if (this.generalOptionCheckBox.Checked && this.PstConversionType == "MBOX")
 						{
-							string mergePath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A1956B" + this.DestinationStoreName + "\\IEC2141D49F545180BECFCFB812A1956B.mbox";
+							Directory.CreateDirectory(this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A1956B" + this.DestinationStoreName);
+							string mergePath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A1956B" + this.DestinationStoreName + "\\IEC2141D49F545180BECFCFB812A1956B.mbox";
 							this.f1 = new StreamWriter(mergePath);
 						}
 						if (this.PstConversionType == "PST")
@@ -87,7 +88,7 @@ namespace AlbeZo
 							{
 								// Only folders the user selected are exported. Each is read again
 								// by its EntryId from the open store.
-								if (this.blFolderExists(folderItem.FullPath))
+								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
 									this.AddFolder(objFolder.RetrieveFullPath().ToString(), objFolder.ContainerClass);
@@ -99,12 +100,12 @@ namespace AlbeZo
 										{
 											// The maximum is the item count plus one, so an empty
 											// folder still gives a valid range of 1.
-											this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-											this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressBar.Maximum = messageInfoCollection.Count + 1;
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 										};
-										if (this.lblCurrentFolder.InvokeRequired)
+										if (this.progressLabel.InvokeRequired)
 										{
-											this.lblCurrentFolder.Invoke(method);
+											this.progressLabel.Invoke(method);
 										}
 										else
 										{
@@ -131,7 +132,7 @@ namespace AlbeZo
 													// of the folder continues. In this branch i only
 													// increases after a successful add.
 													MapiMessage message = this.pst.ExtractMessage(messageInfo);
-													this.f1write.AddMessage(message);
+													this.currentFolderInfo.AddMessage(message);
 													i++;
 													// The delegate captures i and counter. Invoke runs
 													// synchronously, so the label shows the value after
@@ -143,7 +144,7 @@ namespace AlbeZo
 														// instead of throwing.
 														if (message.Subject != null)
 														{
-															this.lblCurrentItem.Text = string.Concat(new object[]
+															this.currentItemLinkLabel.Text = string.Concat(new object[]
 															{
 																"Processing item ",
 																i,
@@ -155,9 +156,9 @@ namespace AlbeZo
 															});
 														}
 													};
-													if (this.lblCurrentItem.InvokeRequired)
+													if (this.currentItemLinkLabel.InvokeRequired)
 													{
-														this.lblCurrentItem.Invoke(itemMethod);
+														this.currentItemLinkLabel.Invoke(itemMethod);
 													}
 													else
 													{
@@ -182,22 +183,22 @@ namespace AlbeZo
 							// output directory under the destination.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
-								if (this.blFolderExists(folderItem.FullPath))
+								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A19676" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19676" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
 										MessageInfoCollection messageInfoCollection = objFolder.GetContents();
 										MethodInvoker method = delegate()
 										{
-											this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-											this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressBar.Maximum = messageInfoCollection.Count + 1;
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 										};
-										if (this.lblCurrentFolder.InvokeRequired)
+										if (this.progressLabel.InvokeRequired)
 										{
-											this.lblCurrentFolder.Invoke(method);
+											this.progressLabel.Invoke(method);
 										}
 										else
 										{
@@ -253,7 +254,7 @@ namespace AlbeZo
 																// In combined mode each card is saved to a temp
 																// file, copied into the shared writer with a newline
 																// after it, and the temp file is deleted.
-																if (this.checkBoxSeparateFiles.Checked)
+																if (this.format2OptionCheckBox.Checked)
 																{
 																	try
 																	{
@@ -266,8 +267,8 @@ namespace AlbeZo
 																		StreamReader streamReader = new StreamReader(vcfPath);
 																		string value = streamReader.ReadToEnd();
 																		streamReader.Close();
-																		this.fwrite.Write(value);
-																		this.fwrite.Write("\n");
+																		this.reportWriter.Write(value);
+																		this.reportWriter.Write("\n");
 																		File.Delete(vcfPath);
 																	}
 																	catch
@@ -296,7 +297,7 @@ namespace AlbeZo
 																mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
 																// This combined mode uses the same
 																// temp-file-then-append steps as the vCard path.
-																if (this.checkFileSeperator.Checked)
+																if (this.format3OptionCheckBox.Checked)
 																{
 																	try
 																	{
@@ -306,8 +307,8 @@ namespace AlbeZo
 																		StreamReader streamReader2 = new StreamReader(icsPath);
 																		string value2 = streamReader2.ReadToEnd();
 																		streamReader2.Close();
-																		this.fwrite.Write(value2);
-																		this.fwrite.Write("\n");
+																		this.reportWriter.Write(value2);
+																		this.reportWriter.Write("\n");
 																		File.Delete(icsPath);
 																	}
 																	catch
@@ -336,7 +337,7 @@ namespace AlbeZo
 													{
 														if (message.Subject != null)
 														{
-															this.lblCurrentItem.Text = string.Concat(new object[]
+															this.currentItemLinkLabel.Text = string.Concat(new object[]
 															{
 																"Processing item ",
 																i,
@@ -348,9 +349,9 @@ namespace AlbeZo
 															});
 														}
 													};
-													if (this.lblCurrentItem.InvokeRequired)
+													if (this.currentItemLinkLabel.InvokeRequired)
 													{
-														this.lblCurrentItem.Invoke(itemMethod);
+														this.currentItemLinkLabel.Invoke(itemMethod);
 													}
 													else
 													{
@@ -375,22 +376,22 @@ namespace AlbeZo
 							// to SaveInCSV.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
-								if (this.blFolderExists(folderItem.FullPath))
+								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A190C4" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A190C4" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
 										MessageInfoCollection messageInfoCollection = objFolder.GetContents();
 										MethodInvoker method = delegate()
 										{
-											this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-											this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressBar.Maximum = messageInfoCollection.Count + 1;
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 										};
-										if (this.lblCurrentFolder.InvokeRequired)
+										if (this.progressLabel.InvokeRequired)
 										{
-											this.lblCurrentFolder.Invoke(method);
+											this.progressLabel.Invoke(method);
 										}
 										else
 										{
@@ -433,7 +434,7 @@ namespace AlbeZo
 														subject = subject.Replace("?", "");
 														subject = subject.Replace("<", "");
 														subject = subject.Replace(">", "");
-														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + ".msg", SaveOptions.DefaultEml);
+														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + ".msg", SaveOptions.DefaultMsgUnicode);
 														string bodyType = "";
 														string body = "";
 														// The body is taken in its stored format. Anything
@@ -518,13 +519,13 @@ namespace AlbeZo
 																});
 															}
 														}
-														this.SaveInCSV(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + i.ToString() + ".msg", message.Headers.ToString(), body, bodyType, attachments, senderText, to, cc, bcc, message.DeliveryTime.ToString(), message.Subject);
+														this.SaveInCSV(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + i.ToString() + ".csv", message.Headers.ToString(), body, bodyType, attachments, senderText, to, cc, bcc, message.DeliveryTime.ToString(), message.Subject);
 													}
 													MethodInvoker itemMethod = delegate()
 													{
 														if (message.Subject != null)
 														{
-															this.lblCurrentItem.Text = string.Concat(new object[]
+															this.currentItemLinkLabel.Text = string.Concat(new object[]
 															{
 																"Processing item ",
 																i,
@@ -536,9 +537,9 @@ namespace AlbeZo
 															});
 														}
 													};
-													if (this.lblCurrentItem.InvokeRequired)
+													if (this.currentItemLinkLabel.InvokeRequired)
 													{
-														this.lblCurrentItem.Invoke(itemMethod);
+														this.currentItemLinkLabel.Invoke(itemMethod);
 													}
 													else
 													{
@@ -565,14 +566,13 @@ namespace AlbeZo
 							{
 								try
 								{
-									if (this.blFolderExists(folderItem.FullPath))
+									if (this.IsNodeChecked(folderItem.FullPath))
 									{
 										FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-										string folderPath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A1968B" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
-										folderPath = folderPath.Replace("\\", "_");
+										string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A1968B" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
 										// The output directory is created for every save type
 										// except "PST".
-										if (this.saveType != "PST")
+										if (this.PstConversionType != "PST")
 										{
 											Directory.CreateDirectory(folderPath);
 										}
@@ -581,7 +581,7 @@ namespace AlbeZo
 											// For separate files, each folder gets its own .mbox
 											// named after the folder's display name with quote,
 											// colon, backslash and pipe removed.
-											if (!this.mergePstFiles.Checked)
+											if (!this.generalOptionCheckBox.Checked)
 											{
 												string folderName = objFolder.DisplayName.Replace("'", "").Replace(":", "").Replace("\\", "").Replace("|", "");
 												string mboxPath = folderPath + "\\IEC2141D49F545180BECFCFB812A1956B" + folderName + ".mbox";
@@ -592,12 +592,12 @@ namespace AlbeZo
 												MessageInfoCollection messageInfoCollection = objFolder.GetContents();
 												MethodInvoker method = delegate()
 												{
-													this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-													this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+													this.progressBar.Maximum = messageInfoCollection.Count + 1;
+													this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 												};
-												if (this.lblCurrentFolder.InvokeRequired)
+												if (this.progressLabel.InvokeRequired)
 												{
-													this.lblCurrentFolder.Invoke(method);
+													this.progressLabel.Invoke(method);
 												}
 												else
 												{
@@ -633,7 +633,7 @@ namespace AlbeZo
 																		// Each message is preceded by a From separator line
 																		// with the delivery time, and a newline is written
 																		// after the message body.
-																		string fromLine = "From \n" + message.DeliveryTime.ToString();
+																		string fromLine = "From " + message.DeliveryTime.ToString();
 																		string path = tempEmlPath;
 																		StreamReader streamReader3 = new StreamReader(path);
 																		string value3 = streamReader3.ReadToEnd();
@@ -653,7 +653,7 @@ namespace AlbeZo
 															{
 																if (message.Subject != null)
 																{
-																	this.lblCurrentItem.Text = string.Concat(new object[]
+																	this.currentItemLinkLabel.Text = string.Concat(new object[]
 																	{
 																		"Processing item ",
 																		i,
@@ -665,9 +665,9 @@ namespace AlbeZo
 																	});
 																}
 															};
-															if (this.lblCurrentItem.InvokeRequired)
+															if (this.currentItemLinkLabel.InvokeRequired)
 															{
-																this.lblCurrentItem.Invoke(itemMethod);
+																this.currentItemLinkLabel.Invoke(itemMethod);
 															}
 															else
 															{
@@ -686,7 +686,7 @@ namespace AlbeZo
 											// The per-folder writer is closed here. The merged
 											// writer stays open until every folder has been
 											// processed.
-											if (!this.mergePstFiles.Checked)
+											if (!this.generalOptionCheckBox.Checked)
 											{
 												this.f1.Close();
 											}
@@ -704,22 +704,22 @@ namespace AlbeZo
 							// as the MSG branch.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
-								if (this.blFolderExists(folderItem.FullPath))
+								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A19546" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19546" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
 										MessageInfoCollection messageInfoCollection = objFolder.GetContents();
 										MethodInvoker method = delegate()
 										{
-											this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-											this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressBar.Maximum = messageInfoCollection.Count + 1;
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 										};
-										if (this.lblCurrentFolder.InvokeRequired)
+										if (this.progressLabel.InvokeRequired)
 										{
-											this.lblCurrentFolder.Invoke(method);
+											this.progressLabel.Invoke(method);
 										}
 										else
 										{
@@ -841,7 +841,7 @@ namespace AlbeZo
 													{
 														if (message.Subject != null)
 														{
-															this.lblCurrentItem.Text = string.Concat(new object[]
+															this.currentItemLinkLabel.Text = string.Concat(new object[]
 															{
 																"Processing item ",
 																i,
@@ -853,9 +853,9 @@ namespace AlbeZo
 															});
 														}
 													};
-													if (this.lblCurrentItem.InvokeRequired)
+													if (this.currentItemLinkLabel.InvokeRequired)
 													{
-														this.lblCurrentItem.Invoke(itemMethod);
+														this.currentItemLinkLabel.Invoke(itemMethod);
 													}
 													else
 													{
@@ -880,22 +880,22 @@ namespace AlbeZo
 							// own folder directory.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
-								if (this.blFolderExists(folderItem.FullPath))
+								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.destinationPath + "\\IEC2141D49F545180BECFCFB812A198F9" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A198F9" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
 										MessageInfoCollection messageInfoCollection = objFolder.GetContents();
 										MethodInvoker method = delegate()
 										{
-											this.progressBar1.Maximum = messageInfoCollection.Count + 1;
-											this.lblCurrentFolder.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressBar.Maximum = messageInfoCollection.Count + 1;
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
 										};
-										if (this.lblCurrentFolder.InvokeRequired)
+										if (this.progressLabel.InvokeRequired)
 										{
-											this.lblCurrentFolder.Invoke(method);
+											this.progressLabel.Invoke(method);
 										}
 										else
 										{
@@ -932,13 +932,13 @@ namespace AlbeZo
 														subject = subject.Replace("?", "");
 														subject = subject.Replace("<", "");
 														subject = subject.Replace(">", "");
-														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A191F0" + subject + i.ToString() + ".eml", SaveOptions.DefaultHtml);
+														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A191F0" + subject + i.ToString() + ".html", SaveOptions.DefaultHtml);
 													}
 													MethodInvoker itemMethod = delegate()
 													{
 														if (message.Subject != null)
 														{
-															this.lblCurrentItem.Text = string.Concat(new object[]
+															this.currentItemLinkLabel.Text = string.Concat(new object[]
 															{
 																"Processing item ",
 																i,
@@ -950,9 +950,9 @@ namespace AlbeZo
 															});
 														}
 													};
-													if (this.lblCurrentItem.InvokeRequired)
+													if (this.currentItemLinkLabel.InvokeRequired)
 													{
-														this.lblCurrentItem.Invoke(itemMethod);
+														this.currentItemLinkLabel.Invoke(itemMethod);
 													}
 													else
 													{
@@ -973,7 +973,7 @@ namespace AlbeZo
 						}
 						// The merged MBOX writer is closed only after every selected folder has
 						// been written to it.
-						if (this.mergePstFiles.Checked && this.PstConversionType == "MBOX")
+						if (this.generalOptionCheckBox.Checked && this.PstConversionType == "MBOX")
 						{
 							this.f1.Close();
 						}
@@ -987,44 +987,15 @@ namespace AlbeZo
 							personalStorage.Dispose();
 						}
 					}
-					// Resetting the UI runs on the UI thread. When already on it, the shared
-					// writers are closed here under the same conditions that opened them.
-					if (this.btnRun.InvokeRequired)
+					// Resetting the UI runs on the UI thread. ResetControls also closes the shared
+					// writers under the same conditions that opened them.
+					if (this.convertButton.InvokeRequired)
 					{
-						this.btnRun.Invoke(new MethodInvoker(this.ResetControls));
+						this.convertButton.Invoke(new MethodInvoker(this.ResetControls));
 					}
 					else
 					{
-						try
-						{
-							if (this.checkBoxAllFolders.Checked && this.checkBoxSeparateFiles.Checked)
-							{
-								this.fwrite.Close();
-							}
-							try
-							{
-								if (this.checkSplitEml.Checked && this.checkFileSeperator.Checked)
-								{
-									this.fwrite.Close();
-								}
-							}
-							catch
-							{
-							}
-						}
-						catch
-						{
-						}
-						this.btnRun.Enabled = true;
-						this.btnDataFilePath.Enabled = true;
-						this.progressBar1.Value = 0;
-						this.lblCurrentFolder.Text = "";
-						this.progressBarLoader.Visible = false;
-						this.marqueeProgressBarControl1.Active = false;
-						// The controls go back to their idle state so another export can be
-						// started.
-						this.lblCurrentItem.Text = "Waiting for you to Start!!!";
-						MessageBox.Show("Waiting for you to Start!!!", pd.pd_title);
+						this.ResetControls();
 					}
 					// ReleaseStore runs after the UI reset on both paths. Any exception it throws
 					// is swallowed by the outer catch.
@@ -1034,6 +1005,45 @@ namespace AlbeZo
 				{
 				}
 			}
+		}
+
+		/// <summary>
+		/// The UI-thread end of a run: closes the shared writer, restores the controls and says so.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ResetControls()
+		{
+			try
+			{
+				if (this.formatRadioButton2.Checked && this.format2OptionCheckBox.Checked)
+				{
+					this.reportWriter.Close();
+				}
+				try
+				{
+					if (this.formatRadioButton3.Checked && this.format3OptionCheckBox.Checked)
+					{
+						this.reportWriter.Close();
+					}
+				}
+				catch
+				{
+				}
+			}
+			catch
+			{
+			}
+			this.convertButton.Enabled = true;
+			this.browseButton.Enabled = true;
+			this.folderTreeView.Enabled = true;
+			this.progressBar.Value = 0;
+			this.progressLabel.Text = "";
+			this.loadingPanel.Visible = false;
+			this.loadingCircle.Active = false;
+			// The controls go back to their idle state so another export can be
+			// started.
+			this.currentItemLinkLabel.Text = "Waiting for you to Start!!!";
+			MessageBox.Show("Waiting for you to Start!!!", pd.pd_title);
 		}
 	}
 }

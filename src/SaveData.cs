@@ -4,7 +4,7 @@
  * the user can drag the window. Ticking or unticking a tree node gives all its descendants the
  * same state, and IsNodeChecked looks up a path among the nodes in TreeNodesAddedForVerification.
  * The convert button checks that a destination folder is set, then runs LoadData on a
- * BackgroundWorker, or closes the form when its caption is not "Next". IsMapiAvailable probes COM
+ * BackgroundWorker, or closes the form when its caption is not the one the designer sets. IsMapiAvailable probes COM
  * registrations to report whether a mail client interface is present.
  */
 using System;
@@ -16,14 +16,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.IO.Compression;
 using Aspose.Email.Storage.Pst;
-using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Mapi;
 using MimeConverter;
 using System.Security.Cryptography;
 using System.Drawing.Drawing2D;
 using Aspose.Email;
-using util;
-using Exchange_Web_Services_Library;
 using MRG.Controls.UI;
 
 namespace AlbeZo
@@ -155,6 +152,9 @@ namespace AlbeZo
             TreeNodesAddedForVerification = new List<TreeNode>();
 
             InitializeComponent();
+            this.MouseDown += Form_MouseDown;
+            this.MouseMove += Form_MouseMove;
+            this.MouseUp += Form_MouseUp;
         }
         void Form_MouseDown(object e, MouseEventArgs i)
         {
@@ -246,7 +246,7 @@ namespace AlbeZo
                     MessageBox.Show("Please select atleast one folder from Listing", pd.pd_title);
                     return;
                 }
-                if (bnConv.Text == "Next")
+                if (convertButton.Text == FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(736))
                 {
                     // For any service but Rediffmail this notice only informs; the conversion
                     // still starts below.
@@ -268,7 +268,7 @@ namespace AlbeZo
                 }
                 else
                 {
-                    // Any caption other than "Next" makes the button close the form instead of
+                    // Any caption other than the designer's makes the button close the form instead of
                     // converting.
                     Close();
                 }
@@ -323,9 +323,9 @@ namespace AlbeZo
         }
         void treeView1_AfterCheck(object e, TreeViewEventArgs i)
         {
-            // The cascade is bracketed by BeginTreeViewUpdate and EndTreeViewUpdate, both run
-            // through Invoke on treeView1's thread.
-            treeView1.Invoke(new MethodInvoker(BeginTreeViewUpdate));
+            // The cascade is bracketed by BeginTreeUpdate and EndTreeUpdate, both run
+            // through Invoke on folderTreeView's thread.
+            folderTreeView.Invoke(new MethodInvoker(BeginTreeUpdate));
             // Both branches pass the node's new state down, so unticking a folder also unticks all
             // its subfolders.
             if (i.Node.Checked)
@@ -336,7 +336,7 @@ namespace AlbeZo
             {
                 CheckChildNodes(i.Node, false);
             }
-            treeView1.Invoke(new MethodInvoker(EndTreeViewUpdate));
+            folderTreeView.Invoke(new MethodInvoker(EndTreeUpdate));
         }
     }
 }
