@@ -327,7 +327,7 @@ namespace AlbeZo
 													}
 													else
 													{
-														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A1972C" + subject + i.ToString() + ".eml");
+														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A1972C" + subject + i.ToString() + ".eml", SaveOptions.DefaultEml);
 													}
 													// Here i increases whether or not a file was
 													// written, so skipped items still count toward the

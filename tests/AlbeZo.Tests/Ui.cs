@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using AlbeZo;
+using Aspose.Email.Storage.Pst;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AlbeZo.Tests
+{
+    /// <summary>
+    /// Drives the forms as the start joins them: reaches their private members, answers their
+    /// message boxes from a timer so no test waits on one, and pumps the UI thread while a run goes on.
+    /// </summary>
+    internal static class Ui
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        public static readonly string Store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.xml");
+
+        public static T Get<T>(object o, string name) => (T)o.GetType().GetField(name, All).GetValue(o);
+        public static void Set(object o, string name, object value) => o.GetType().GetField(name, All).SetValue(o, value);
+        public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, All).Invoke(o, args);
+
+        /// <summary>
+        /// Runs action, answering each message box with answer, then pumps until done(boxes answered)
+        /// holds; returns the number of boxes answered.
+        /// </summary>
+        public static int Answer(Action action, Func<int, bool> done, DialogResult answer = DialogResult.OK)
+        {
+            int boxes = 0;
+            Timer timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                List<Form> open = new List<Form>();
+                foreach (Form form in Application.OpenForms)
+                {
+                    open.Add(form);
+                }
+                foreach (Form form in open)
+                {
+                    if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                    {
+                        boxes++;
+                        form.DialogResult = answer;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (!done(boxes))
+                {
+                    Assert.True(DateTime.Now < end, "timed out");
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(5);
+                }
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return boxes;
+        }
+
+        /// <summary>The store's folders, as the start lists them.</summary>
+        public static List<clsFolderList> Folders(string store)
+        {
+            List<clsFolderList> folders = new List<clsFolderList>();
+            using (PersonalStorage pst = PersonalStorage.FromFile(store))
+            {
+                typeof(SaveData).Assembly.GetType("AlbeZo.Program").GetMethod("AddFolders", All).Invoke(null, new object[] { pst.RootFolder, store, folders });
+            }
+            return folders;
+        }
+
+        /// <summary>A new empty folder; the destination is "out" inside it, so what lands beside it is found too.</summary>
+        public static string NewDestination()
+        {
+            string dest = Path.Combine(Path.GetTempPath(), "albezo-" + Guid.NewGuid().ToString("N"), "out");
+            Directory.CreateDirectory(dest);
+            return dest;
+        }
+
+        public static string[] Files(string dest, string pattern) => Directory.GetFiles(Path.GetDirectoryName(dest), pattern, SearchOption.AllDirectories);
+
+        public static string Hidden(int n) => (string)typeof(SaveData).Assembly.GetType("FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM").GetMethod("Fu3OiLD9yi", All).Invoke(null, new object[] { n });
+    }
+}
