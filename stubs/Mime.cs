@@ -27,8 +27,8 @@ namespace MimeConverter
             Address = address;
         }
 
-        public string Name { get; }
-        public string Address { get; }
+        internal string Name { get; }
+        internal string Address { get; }
 
         // The MimeKit addresses this entry stands for; malformed text gives what can be kept.
         internal IEnumerable<MK.InternetAddress> ToMimeKit()
@@ -89,10 +89,6 @@ namespace MimeConverter
             items.Add(entity);
             return entity;
         }
-
-        public int Count => items.Count;
-
-        public MimeEntity this[int index] => items[index];
 
         internal IEnumerable<MimeEntity> Items => items;
     }

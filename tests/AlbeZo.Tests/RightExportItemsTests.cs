@@ -177,11 +177,7 @@ namespace AlbeZo.Tests
         {
             using (RightExportItems form = Open(Inbox()))
             {
-                Button cancel = Ui.Get<Button>(form, "btnCancel");
-                Ui.Answer(() => cancel.PerformClick(), n => n >= 1, DialogResult.No);
-                Assert.True(form.Visible);
-                Ui.Answer(() => cancel.PerformClick(), n => n >= 1, DialogResult.Yes);
-                Assert.True(form.IsDisposed || !form.Visible);
+                Ui.CancelAsksThenCloses(form, Ui.Get<Button>(form, "btnCancel"));
             }
         }
 

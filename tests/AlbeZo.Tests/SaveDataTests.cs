@@ -253,11 +253,7 @@ namespace AlbeZo.Tests
         {
             using (SaveData form = Open())
             {
-                Button close = Ui.Get<Button>(form, "closeButton");
-                Ui.Answer(() => close.PerformClick(), n => n >= 1, DialogResult.No);
-                Assert.True(form.Visible);
-                Ui.Answer(() => close.PerformClick(), n => n >= 1, DialogResult.Yes);
-                Assert.True(form.IsDisposed || !form.Visible);
+                Ui.CancelAsksThenCloses(form, Ui.Get<Button>(form, "closeButton"));
             }
         }
 

@@ -67,6 +67,15 @@ namespace AlbeZo.Tests
             return boxes;
         }
 
+        /// <summary>Clicks cancel twice: answered No the form stays, answered Yes it closes.</summary>
+        public static void CancelAsksThenCloses(Form form, Button cancel)
+        {
+            Answer(() => cancel.PerformClick(), n => n >= 1, DialogResult.No);
+            Assert.True(form.Visible);
+            Answer(() => cancel.PerformClick(), n => n >= 1, DialogResult.Yes);
+            Assert.True(form.IsDisposed || !form.Visible);
+        }
+
         /// <summary>The store's folders, as the start lists them.</summary>
         public static List<clsFolderList> Folders(string store)
         {
