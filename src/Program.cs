@@ -55,9 +55,10 @@ namespace AlbeZo
                 }
                 FastObjectListView itemList = new FastObjectListView { Dock = DockStyle.Fill };
                 itemList.SetObjects(rows);
-                Form itemsForm = new Form { Text = selected.RetrieveFullPath(), Size = new System.Drawing.Size(420, 300) };
+                Form itemsForm = new Form { Text = selected.RetrieveFullPath(), Size = new System.Drawing.Size(420, 460), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) };
                 itemsForm.Controls.Add(itemList);
-                RightExportItems export = new RightExportItems { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = Path.GetFileNameWithoutExtension(storePath), pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "", tempMessageList = messages, objectListView1 = itemList, SelectedFolder = selected.RetrieveFullPath(), folderClass = selected.ContainerClass };
+                RightExportItems export = new RightExportItems { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = Path.GetFileNameWithoutExtension(storePath), pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "", tempMessageList = messages, objectListView1 = itemList, SelectedFolder = selected.RetrieveFullPath(), folderClass = selected.ContainerClass, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(420, 0) };
+                export.FormClosed += (sender, e) => itemsForm.Close();
                 itemsForm.Shown += (sender, e) => export.Show(itemsForm);
                 Application.Run(itemsForm);
             }
