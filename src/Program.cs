@@ -24,17 +24,11 @@ namespace AlbeZo
             string storePath = Path.GetFullPath(args[0]);
             Product product = new Product { pd_title = "AlbeZo" };
             List<clsFolderList> folderList = new List<clsFolderList>();
-            FolderInfo selected = null;
+            string storeName = Path.GetFileNameWithoutExtension(storePath);
             using (PersonalStorage store = PersonalStorage.FromFile(storePath))
             {
                 AddFolders(store.RootFolder, storePath, folderList);
-                foreach (clsFolderList item in folderList)
-                {
-                    if (args.Length > 1 && item.folderInfo.RetrieveFullPath() == args[1])
-                    {
-                        selected = item.folderInfo;
-                    }
-                }
+                FolderInfo selected = args.Length > 1 ? folderList.Find(item => item.folderInfo.RetrieveFullPath() == args[1])?.folderInfo : null;
                 if (args.Length > 1 && selected == null)
                 {
                     Console.Error.WriteLine("No folder " + args[1] + " in " + storePath);
@@ -42,7 +36,7 @@ namespace AlbeZo
                 }
                 if (selected == null)
                 {
-                    Application.Run(new SaveData { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = Path.GetFileNameWithoutExtension(storePath), pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "" });
+                    Application.Run(new SaveData { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = storeName, pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "" });
                     return;
                 }
                 List<MapiMessage> messages = new List<MapiMessage>();
@@ -57,7 +51,7 @@ namespace AlbeZo
                 itemList.SetObjects(rows);
                 Form itemsForm = new Form { Text = selected.RetrieveFullPath(), Size = new System.Drawing.Size(420, 460), StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(0, 0) };
                 itemsForm.Controls.Add(itemList);
-                RightExportItems export = new RightExportItems { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = Path.GetFileNameWithoutExtension(storePath), pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "", tempMessageList = messages, objectListView1 = itemList, SelectedFolder = selected.RetrieveFullPath(), folderClass = selected.ContainerClass, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(420, 0) };
+                RightExportItems export = new RightExportItems { FolderList = folderList, SourceOSTPath = storePath, DestinationStoreName = storeName, pd = product, tempPath = Path.GetTempPath(), SoftwareAs = "", tempMessageList = messages, objectListView1 = itemList, SelectedFolder = selected.RetrieveFullPath(), folderClass = selected.ContainerClass, StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(420, 0) };
                 export.FormClosed += (sender, e) => itemsForm.Close();
                 itemsForm.Shown += (sender, e) => export.Show(itemsForm);
                 Application.Run(itemsForm);
