@@ -105,6 +105,8 @@ namespace AlbeZo
                             subkeyNames = key.GetSubKeyNames();
                             foreach (var versionKeyName in subkeyNames)
                             {
+                                // A subkey such as "16.0" names a version; other names read as 0.
+                                double.TryParse(versionKeyName, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out largest);
                                 if (largest > Version)
                                 {
                                     Version = largest;
@@ -236,6 +238,13 @@ namespace AlbeZo
                                 // just the current item.
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    // A confirmed cancel or close raises cancelRequested, and the export
+                                    // stops before the next item.
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i = i + 1;
                                     var message = this.tempMessageList[msIndex];
 
@@ -293,6 +302,11 @@ namespace AlbeZo
                                 var counter = this.tempMessageList.Count;
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i = i + 1;
                                     var message = this.tempMessageList[msIndex];
 
@@ -361,6 +375,11 @@ namespace AlbeZo
                                 var counter = this.tempMessageList.Count;
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i++;
                                     MapiMessage message = this.tempMessageList[msIndex];
 
@@ -396,8 +415,8 @@ namespace AlbeZo
 
                                             // The body type string chosen here is passed to
                                             // CreateMimeFile. That method only builds a body part
-                                            // for the two values compared there. The third value
-                                            // produces no body part.
+                                            // for the two values compared there, so an RTF body
+                                            // goes as its plain text.
                                             var bodyType = string.Empty;
                                             var body = string.Empty;
                                             if (message.BodyType == BodyContentType.Html)
@@ -412,16 +431,16 @@ namespace AlbeZo
                                             }
                                             else
                                             {
-                                                bodyType = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(2024);
-                                                body = message.BodyRtf;
+                                                bodyType = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1994);
+                                                body = message.Body;
                                             }
 
                                             var attachmentPaths = string.Empty;
-                                            // Each attachment is written to the system temp folder
-                                            // under its own file name. The path is then added to a
-                                            // delimited list that CreateMimeFile splits on the
-                                            // same separator. Attachments with the same file name
-                                            // overwrite each other in the temp folder.
+                                            // Each attachment is written under its own file name
+                                            // to a new folder of its own in the system temp folder,
+                                            // so attachments of one name keep their own data. The
+                                            // path is then added to a delimited list that
+                                            // CreateMimeFile splits on the same separator.
                                             if (message.Attachments.Count > 0)
                                             {
                                                 foreach (var attachment in message.Attachments)
@@ -430,7 +449,7 @@ namespace AlbeZo
                                                     // message is still written without that attachment.
                                                     try
                                                     {
-                                                        var attachmentFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(attachment.FileName));
+                                                        var attachmentFile = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName, System.IO.Path.GetFileName(attachment.FileName));
                                                         this.ByteArrayToFile(attachmentFile, attachment.BinaryData);
                                                         attachmentPaths = attachmentPaths + attachmentFile + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(2034);
                                                     }
@@ -479,6 +498,16 @@ namespace AlbeZo
                                             var fullPath = emlPath + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1800) + filename + i.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(2048);
 
                                             this.CreateMimeFile(fullPath, message.Headers.ToString(), body, bodyType, attachmentPaths, fromAddress, toAddresses, ccAddresses, bccAddresses, message.DeliveryTime.ToString(), message.Subject);
+
+                                            // The temp copies are in the message file now, so their
+                                            // folders go.
+                                            foreach (var attachmentFile in Regex.Split(attachmentPaths, FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(2034)))
+                                            {
+                                                if (attachmentFile != string.Empty)
+                                                {
+                                                    System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(attachmentFile), true);
+                                                }
+                                            }
                                         }
 
                                         if (this.lblStatus.InvokeRequired)
@@ -524,6 +553,11 @@ namespace AlbeZo
                                 var counter = this.tempMessageList.Count;
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i = i + 1;
                                     MapiMessage message = this.tempMessageList[msIndex];
 
@@ -621,6 +655,11 @@ namespace AlbeZo
                                 var counter = this.tempMessageList.Count;
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i = i + 1;
                                     MapiMessage message = this.tempMessageList[msIndex];
 
@@ -687,6 +726,11 @@ namespace AlbeZo
                                 var counter = this.tempMessageList.Count;
                                 foreach (var msIndex in this.ExportItemIndex)
                                 {
+                                    if (this.cancelRequested == 1)
+                                    {
+                                        break;
+                                    }
+
                                     i = i + 1;
                                     var message = this.tempMessageList[msIndex];
 
@@ -766,8 +810,13 @@ namespace AlbeZo
                     // where no PST was ever opened.
                     this.ReleaseStore();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // An export that fails outside the per-item steps, such as a destination
+                    // folder that can't be made, releases the store, says why and gives the
+                    // Export button back.
+                    this.ReleaseStore();
+                    this.btnExport.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.btnExport.Enabled = true; this.pnlProgress.Visible = false; this.loadingCircle.Active = false; MessageBox.Show(ex.Message, this.pd.pd_title); });
                 }
             }
         }
@@ -784,15 +833,18 @@ namespace AlbeZo
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
         {
-            // This writes the whole byte array, replacing any existing file. It returns false
-            // after logging to the console if anything throws, including a null array.
+            // This writes the whole byte array, replacing any existing file, and the using block
+            // closes it either way. It returns false after logging to the console if anything
+            // throws, including a null array.
             var _Destination = _FileName;
             try
             {
                 var result = false;
-                var destinationArray = new System.IO.FileStream(_Destination, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                destinationArray.Write(_ByteArray, 0, _ByteArray.Length);
-                destinationArray.Close();
+                using (var destinationArray = new System.IO.FileStream(_Destination, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    destinationArray.Write(_ByteArray, 0, _ByteArray.Length);
+                    destinationArray.Close();
+                }
                 result = true;
                 return result;
             }
@@ -1012,7 +1064,7 @@ namespace AlbeZo
                 var mailMessage = new Mime();
                 var mainStructure = mailMessage.MainEntity;
                 mainStructure.To = new AddressList();
-                To.Trim();
+                To = To.Trim();
 
                 // The To string is split into entries on one separator. Each entry is then split
                 // on the name delimiter into a display name and an address, and a trailing
@@ -1072,7 +1124,7 @@ namespace AlbeZo
                     try
                     {
                         mainStructure.From = new AddressList();
-                        From.Trim();
+                        From = From.Trim();
                         var fromEmailIDs = Regex.Split(From, FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1522));
                         foreach (var nameValue in fromEmailIDs)
                         {
@@ -1119,7 +1171,7 @@ namespace AlbeZo
                     try
                     {
                         mainStructure.Cc = new AddressList();
-                        CC.Trim();
+                        CC = CC.Trim();
                         var ccEmailIds = Regex.Split(CC, FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1522));
                         foreach (var nameValue in ccEmailIds)
                         {
@@ -1166,7 +1218,7 @@ namespace AlbeZo
                     try
                     {
                         mainStructure.Bcc = new AddressList();
-                        BCC.Trim();
+                        BCC = BCC.Trim();
                         var ccEmailIds = Regex.Split(BCC, FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1522));
                         foreach (var nameValue in ccEmailIds)
                         {
@@ -1254,8 +1306,15 @@ namespace AlbeZo
                                 bp.ContentDisposition_FileName = mailfilename;
 
                                 // The attachment is read from the temp file written earlier, and
-                                // it is written as base64 application/octet-stream.
-                                bp.DataFromFile(attachment);
+                                // it is written as base64 application/octet-stream. A file that
+                                // can't be read leaves only that attachment out.
+                                try
+                                {
+                                    bp.DataFromFile(attachment);
+                                }
+                                catch
+                                {
+                                }
                             }
                         }
                     }
@@ -1306,10 +1365,10 @@ namespace AlbeZo
             var textFromFile = string.Empty;
             var counter = 0;
             // The file is read one character at a time with UTF-8 and BOM detection. NUL
-            // characters are dropped. The check is done after reading, so the loop always reads at
-            // least once.
+            // characters are dropped. The check is done before each read, so an empty file gives an
+            // empty string.
             var sr = new StreamReader(filepath, Encoding.UTF8, true);
-            do
+            while (!sr.EndOfStream)
             {
                 ch = (char)sr.Read();
                 if (Convert.ToInt32(ch) != 0)
@@ -1319,7 +1378,6 @@ namespace AlbeZo
 
                 counter++;
             }
-            while (!sr.EndOfStream);
 
             sr.Close();
             sr.Dispose();
@@ -1517,7 +1575,7 @@ namespace AlbeZo
                     // reading the thread state is swallowed by the surrounding catch.
                     if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
                     {
-                        this.exportThread.Suspend();
+                        this.exportThread.Abort();
                         this.exportThreadStart = null;
                     }
                 }
@@ -1535,11 +1593,12 @@ namespace AlbeZo
             try
             {
                 // This runs on every close, including the close that btnExport_Click triggers when
-                // the button text no longer matches. The surrounding try keeps closing from being
-                // blocked by anything the thread check throws.
+                // the button text no longer matches, and stops a running export. The surrounding
+                // try keeps closing from being blocked by anything the thread check throws.
+                this.cancelRequested = 1;
                 if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
                 {
-                    this.exportThread.Suspend();
+                    this.exportThread.Abort();
                     this.exportThreadStart = null;
                 }
             }

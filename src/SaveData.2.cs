@@ -32,7 +32,7 @@ namespace AlbeZo
         {
             // Only this exact declaration text is removed; a declaration with other spacing,
             // quoting or attributes stays as it is.
-            text = text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\">", "");
+            text = text.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", "");
             // A DOCTYPE line is put before every "<html>" tag that matches exactly, so a tag with
             // attributes or in upper case gets none.
             text = text.Replace("<html>", "<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">" + System.Environment.NewLine + "<html>");
@@ -47,19 +47,21 @@ namespace AlbeZo
         public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
         {
             // FileMode.Create makes a new file or truncates an existing one, so earlier content at
-            // the path is always replaced.
+            // the path is always replaced. The using block closes the file when the write throws too.
             try
             {
                 // Open file for writing
-                System.IO.FileStream _FileStream =
+                using (System.IO.FileStream _FileStream =
                    new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
-                                            System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                                            System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 // True is returned only after both the write and the close have completed without
                 // an exception; any exception is printed to the console and the method falls
@@ -219,7 +221,7 @@ namespace AlbeZo
             // Known aliases are folded into one class name, for example "IPF.Calendar" becomes
             // "IPF.Appointment", "IPF.Tasks" becomes "IPF.Task" and "IPF.Mail" becomes "IPF.Note";
             // any other value is passed through unchanged.
-            if (FolderType == "IPF.Contact" || FolderType == "IPF.Journal")
+            if (FolderType == "IPF.Contact")
             {
                 FolderType = "IPF.Contact";
             }
@@ -271,19 +273,19 @@ namespace AlbeZo
                             {
                                 if (subFolder == "Inbox") //Inbox
                                 {
-                                    FolderType = "IPF.Appointment";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "Junk Email")
                                 {
-                                    FolderType = "IPF.StickyNote";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "Sent Items")
                                 {
-                                    FolderType = "IPF.Contact";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "Trash")
                                 {
-                                    FolderType = "IPF.Task";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "IPF.Note")
                                 {
@@ -291,11 +293,11 @@ namespace AlbeZo
                                 }
                                 else if (subFolder == "Notes")
                                 {
-                                    FolderType = "IPF.Appointment";
+                                    FolderType = "IPF.StickyNote";
                                 }
                                 else
                                 {
-                                    FolderType = "IPF.Appointment";
+                                    FolderType = "IPF.Note";
                                 }
                             }
                             // The walk continues inside the folder just added; an exception here
@@ -328,7 +330,7 @@ namespace AlbeZo
                 Mime eml1 = new Mime();
                 MimeEntity mainMessage = eml1.MainEntity;
                 mainMessage.To = new AddressList();
-                recevier.Trim();
+                recevier = recevier.Trim();
                 if (recevier != "")
                 {
                     try
@@ -386,7 +388,7 @@ namespace AlbeZo
                     try
                     {
                         mainMessage.From = new AddressList();
-                        sender.Trim();
+                        sender = sender.Trim();
                         string[] senderAdd = Regex.Split(sender, ",(?![\\w* ]\\>)");
                         foreach (string fromadd in senderAdd)
                         {
@@ -435,7 +437,7 @@ namespace AlbeZo
                     try
                     {
                         mainMessage.Cc = new AddressList();
-                        CC.Trim();
+                        CC = CC.Trim();
                         string[] Cc = Regex.Split(CC, ",(?![\\w* ]\\>)");
                         foreach (string ccadd in Cc)
                         {
@@ -482,7 +484,7 @@ namespace AlbeZo
                     try
                     {
                         mainMessage.Bcc = new AddressList();
-                        BCC.Trim();
+                        BCC = BCC.Trim();
                         string[] Bcc = Regex.Split(BCC, ",(?![\\w* ]\\>)");
                         foreach (string bccadd in Bcc)
                         {
@@ -567,9 +569,14 @@ namespace AlbeZo
                                 attachment.ContentTransferEncoding = ContentTransferEncoding_enum.Base64;
                                 attachment.ContentDisposition_FileName = fN;
                                 // Each attachment is base64 encoded and read from disk; a missing
-                                // file throws and stops the remaining attachments, but the message
-                                // is still written.
-                                attachment.DataFromFile(attch);
+                                // file leaves only that attachment out.
+                                try
+                                {
+                                    attachment.DataFromFile(attch);
+                                }
+                                catch
+                                {
+                                }
                             }
                         }
                     }
@@ -612,10 +619,11 @@ namespace AlbeZo
             }
             catch
             {
-
+                // Nothing was written, so no path is given back.
+                tempFilePath = "";
             }
-            // The same path is returned whether or not writing succeeded, so callers cannot tell
-            // success from this value.
+            // The path is returned only when the message was written; an empty string tells the
+            // caller it was not.
             return tempFilePath;
         }
 
@@ -636,8 +644,8 @@ namespace AlbeZo
             // byte order mark is turned on.
             MyReader = new StreamReader(fullPath, System.Text.Encoding.UTF8, true);
 
-            // The loop body runs once before EndOfStream is first checked.
-            do
+            // EndOfStream is checked before each read, so an empty file gives "".
+            while (!(MyReader.EndOfStream))
             {
                 ch = (char)MyReader.Read();
                 // Characters with code 0 are left out, so the content "a\0b" is returned as "ab".
@@ -646,7 +654,7 @@ namespace AlbeZo
                     Data = Data + ch;
                 }
                 ind = ind + 1;
-            } while (!(MyReader.EndOfStream));
+            }
             MyReader.Close();
             MyReader.Dispose();
             return Data;

@@ -21,14 +21,13 @@ namespace AlbeZo
     public partial class SaveData : Form
     {
         /// <summary>
-        /// Runs ordered regex passes over the text. The first line decodes "&amp;lt" and "&amp;gt"
-        /// even without a semicolon, so "&amp;lt;b&amp;gt;" becomes "&lt;;b&gt;;" and the tag pass
-        /// later strips "&lt;;b&gt;", leaving ";".
+        /// Runs ordered regex passes over the text. "&amp;lt" and "&amp;gt" are decoded only after
+        /// the tag pass, so "a &amp;lt; b" stays "a &lt; b" instead of being stripped as a tag.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ConvertHtmlToText(string source)
         {
-            string result = source.Replace("&lt", "<").Replace("&gt", ">");
+            string result = source;
             result = result.Replace("&nbsp;", string.Empty);
             result = Regex.Replace(result, @"&rdquo;|&ldquo;|&rdquo", "\"");
             result = Regex.Replace(result, @"(&lsquo;|&rsquo;)", "'", RegexOptions.IgnoreCase);
@@ -43,14 +42,9 @@ namespace AlbeZo
             result = Regex.Replace(result, @"&trade;", "(tm)", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&zwnj;", string.Empty, RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&frasl;", "/", RegexOptions.IgnoreCase);
-            result = Regex.Replace(result, @"&lt;", "<", RegexOptions.IgnoreCase);
-            result = Regex.Replace(result, @"&gt;", ">", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&copy;?", "(c)", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&reg;?", "(r)", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&ensp;", " ", RegexOptions.IgnoreCase);
-            // Removes any remaining entity whose name is 2 to 6 characters long, so "&amp;"
-            // becomes empty.
-            result = Regex.Replace(result, @"&(.{2,6});", string.Empty, RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&rdquo;", "\"", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&ldquo;", "\"", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&rdquo", "\"", RegexOptions.IgnoreCase);
@@ -61,15 +55,22 @@ namespace AlbeZo
             result = Regex.Replace(result, "\"", "\"", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&ndash;", "-", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&times;", "x", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"<attachment.*</attachment>", " ", RegexOptions.IgnoreCase);
             // The lazy match ends each tag at its first ">" and also matches across newlines, so a
             // multi-line tag is removed whole.
             result = Regex.Replace(result, @"<(.|\n)*?>", string.Empty, RegexOptions.IgnoreCase);
-            result = Regex.Replace(result, @"<attachment.*</attachment>", " ", RegexOptions.IgnoreCase);
+            // Escaped brackets are decoded once the tags are gone, with or without their semicolon.
+            result = Regex.Replace(result, @"&lt;", "<", RegexOptions.IgnoreCase);
+            result = Regex.Replace(result, @"&gt;", ">", RegexOptions.IgnoreCase);
+            result = result.Replace("&lt", "<").Replace("&gt", ">");
             result = Regex.Replace(result, @"&laquo;", "<<", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&raquo;", ">>", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&#9;", "\t", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&thinsp;", " ", RegexOptions.IgnoreCase);
             result = Regex.Replace(result, @"&Tab;", "\t", RegexOptions.IgnoreCase);
+            // Removes any remaining entity whose name is 2 to 6 letters or digits long, so "&amp;"
+            // becomes empty, after every named entity above has had its turn.
+            result = Regex.Replace(result, @"&([a-z0-9#]{2,6});", string.Empty, RegexOptions.IgnoreCase);
             string strSpecialCHars1 = @"IEÿþÿ";
             string strSpecailCHrars2 = "€‚ƒ„†‡ˆ‰Š‹ŒŽ‘’“”•–—˜™š›œžŸ ¡¢£¤¥¦§¨©ª«¬ ®¯°±²³´µ¶·¸¹º»¼½¾¿ÀÁÂÃÄÅÆÇÈÉÊËÌÍÎÏ‹ÑÒÓÔÕÖ×ØÙÚÛÜÝÞßàáâãäåæçèéêëìíîïðñòóôõö÷øùúûüýþÿ";
             // Each pass replaces whole occurrences of the two marker strings with one space, then
@@ -86,14 +87,13 @@ namespace AlbeZo
             return result;
         }
         /// <summary>
-        /// Case-sensitive, so uppercase letters are removed along with punctuation: "Ab-1" gives
-        /// "b1". The lookbehind tests the input, so in "it's" both the quote and the "s" go, giving
-        /// "it".
+        /// Letters of either case, digits and spaces are kept: "Ab-1" gives "Ab1". The lookbehind
+        /// tests the input, so in "it's" both the quote and the "s" go, giving "it".
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string RemoveSpecialCharacters(string str)
         {
-            return Regex.Replace(str, "(?:[^a-z0-9 ]|(?<=['\"])s)", string.Empty, RegexOptions.Compiled);
+            return Regex.Replace(str, "(?:[^a-zA-Z0-9 ]|(?<=['\"])s)", string.Empty, RegexOptions.Compiled);
         }
         /// <summary>
         /// Input that is not valid Base64 throws FormatException. The decoded bytes are read as
@@ -187,7 +187,7 @@ namespace AlbeZo
             DialogResult result1 = MessageBox.Show(" Do you want to cancel the Process? ", pd.pd_title, MessageBoxButtons.YesNo);
             if (result1 == DialogResult.Yes)
             {
-                // The flag is set before the thread is touched.
+                // The flag is set before the thread is touched; LoadData stops at the next item.
                 gCounter = 1;
                 try
                 {
@@ -196,25 +196,27 @@ namespace AlbeZo
                     // either way.
                     if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
                     {
-                        mboxConverter.Suspend();
+                        mboxConverter.Abort();
                         objRef = null;
                     }
                 }
                 catch { }
-                // Closing raises SaveData_FormClosing, which repeats the suspend check.
+                // Closing raises SaveData_FormClosing, which repeats the stop check.
                 this.Close();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Runs on every close, including the one started by cancel. The empty catch discards
-            // any exception from the check or from Suspend, so closing always goes ahead.
+            // Runs on every close, including the one started by cancel, and stops a running
+            // conversion. The empty catch discards any exception from the check or from Abort, so
+            // closing always goes ahead.
+            gCounter = 1;
             try
             {
                 if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
                 {
-                    mboxConverter.Suspend();
+                    mboxConverter.Abort();
                     objRef = null;
                 }
             }

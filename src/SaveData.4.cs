@@ -306,13 +306,16 @@ namespace AlbeZo
         }
 
         /// <summary>
-        /// The order matters: the tree is built and fully expanded first, then one option control
-        /// is enabled and two are disabled.
+        /// The order matters: the tree is emptied, built and fully expanded first, then one option
+        /// control is enabled and two are disabled.
         /// </summary>
         private void BtnSave_Click(object e, EventArgs i)
         {
             // Sets the mbox extension directly, whatever radio button is checked.
             B34qsknKVj = ".mbox";
+            // BuildTreeView wants an empty tree, so a second run does not add a second root.
+            folderTreeView.Nodes.Clear();
+            TreeNodesAddedForVerification.Clear();
             BuildTreeView(FolderType.Outlook_MailFileExtension);
             folderTreeView.ExpandAll();
             format2OptionCheckBox.Enabled = false;

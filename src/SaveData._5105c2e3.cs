@@ -86,6 +86,12 @@ namespace AlbeZo
 							this.CreatePST(this.getPSTPath(this.outputFileName), this.DestinationStoreName);
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								// A confirmed cancel or close sets gCounter, and the run stops at the
+								// next folder or item.
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								// Only folders the user selected are exported. Each is read again
 								// by its EntryId from the open store.
 								if (this.IsNodeChecked(folderItem.FullPath))
@@ -119,6 +125,10 @@ namespace AlbeZo
 											int counter = messageInfoCollection.Count;
 											foreach (MessageInfo messageInfo in messageInfoCollection)
 											{
+												if (this.gCounter == 1)
+												{
+													break;
+												}
 												// Unlicensed copies stop here. The check runs before
 												// each item and i counts up from 0, so at most 31
 												// items per folder are written before the break.
@@ -183,6 +193,10 @@ namespace AlbeZo
 							// output directory under the destination.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
@@ -210,6 +224,10 @@ namespace AlbeZo
 											int counter = messageInfoCollection.Count;
 											foreach (MessageInfo messageInfo in messageInfoCollection)
 											{
+												if (this.gCounter == 1)
+												{
+													break;
+												}
 												// Same per-folder limit as above: at most 31 items
 												// when unlicensed.
 												if (this.SoftwareAs != "1999" && i > 30)
@@ -376,6 +394,10 @@ namespace AlbeZo
 							// to SaveInCSV.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
@@ -403,6 +425,10 @@ namespace AlbeZo
 											int counter = messageInfoCollection.Count;
 											foreach (MessageInfo messageInfo in messageInfoCollection)
 											{
+												if (this.gCounter == 1)
+												{
+													break;
+												}
 												if (this.SoftwareAs != "1999" && i > 30)
 												{
 													break;
@@ -434,7 +460,7 @@ namespace AlbeZo
 														subject = subject.Replace("?", "");
 														subject = subject.Replace("<", "");
 														subject = subject.Replace(">", "");
-														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + ".msg", SaveOptions.DefaultMsgUnicode);
+														message.Save(folderPath + "\\IEC2141D49F545180BECFCFB812A19429" + subject + i.ToString() + ".msg", SaveOptions.DefaultMsgUnicode);
 														string bodyType = "";
 														string body = "";
 														// The body is taken in its stored format. Anything
@@ -461,10 +487,11 @@ namespace AlbeZo
 															{
 																try
 																{
-																	// Each attachment is written to the temp directory
-																	// under its own file name only. The collected paths
-																	// are joined with ';'.
-																	string attachmentPath = Path.GetTempPath() + Path.GetFileName(mapiAttachment.FileName);
+																	// Each attachment is written under its own file name
+																	// to a new folder of its own in the temp directory, so
+																	// attachments of one name keep their own data. The
+																	// collected paths are joined with ';'.
+																	string attachmentPath = Path.Combine(Directory.CreateDirectory(Path.GetTempPath() + Path.GetRandomFileName()).FullName, Path.GetFileName(mapiAttachment.FileName));
 																	this.ByteArrayToFile(attachmentPath, mapiAttachment.BinaryData);
 																	attachments = attachments + attachmentPath + ";";
 																}
@@ -564,6 +591,10 @@ namespace AlbeZo
 							// one folder is swallowed so the next folder still runs.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								try
 								{
 									if (this.IsNodeChecked(folderItem.FullPath))
@@ -609,6 +640,10 @@ namespace AlbeZo
 													int counter = messageInfoCollection.Count;
 													foreach (MessageInfo messageInfo in messageInfoCollection)
 													{
+														if (this.gCounter == 1)
+														{
+															break;
+														}
 														if (this.SoftwareAs != "1999" && i > 30)
 														{
 															break;
@@ -704,6 +739,10 @@ namespace AlbeZo
 							// as the MSG branch.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
@@ -731,6 +770,10 @@ namespace AlbeZo
 											int counter = messageInfoCollection.Count;
 											foreach (MessageInfo messageInfo in messageInfoCollection)
 											{
+												if (this.gCounter == 1)
+												{
+													break;
+												}
 												if (this.SoftwareAs != "1999" && i > 30)
 												{
 													break;
@@ -780,7 +823,7 @@ namespace AlbeZo
 															{
 																try
 																{
-																	string attachmentPath = Path.GetTempPath() + Path.GetFileName(mapiAttachment.FileName);
+																	string attachmentPath = Path.Combine(Directory.CreateDirectory(Path.GetTempPath() + Path.GetRandomFileName()).FullName, Path.GetFileName(mapiAttachment.FileName));
 																	this.ByteArrayToFile(attachmentPath, mapiAttachment.BinaryData);
 																	attachments = attachments + attachmentPath + ";";
 																}
@@ -880,6 +923,10 @@ namespace AlbeZo
 							// own folder directory.
 							foreach (clsFolderList folderItem in this.FolderList)
 							{
+								if (this.gCounter == 1)
+								{
+									break;
+								}
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
@@ -907,6 +954,10 @@ namespace AlbeZo
 											int counter = messageInfoCollection.Count;
 											foreach (MessageInfo messageInfo in messageInfoCollection)
 											{
+												if (this.gCounter == 1)
+												{
+													break;
+												}
 												if (this.SoftwareAs != "1999" && i > 30)
 												{
 													break;
@@ -1001,8 +1052,17 @@ namespace AlbeZo
 					// is swallowed by the outer catch.
 					this.ReleaseStore();
 				}
-				catch
+				catch (Exception ex)
 				{
+					// A run that fails outside the per-item steps, such as a destination folder
+					// that can't be made, releases the target store, says why and restores the
+					// controls.
+					this.ReleaseStore();
+					this.convertButton.Invoke(new MethodInvoker(delegate()
+					{
+						MessageBox.Show(ex.Message, pd.pd_title);
+						this.ResetControls();
+					}));
 				}
 			}
 		}

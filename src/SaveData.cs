@@ -200,6 +200,9 @@ namespace AlbeZo
                             string[] subKeys = mapiKey.GetSubKeyNames();
                             Array.ForEach(subKeys, s =>
                                                    {
+                                                       // A subkey such as "16.0" names a version;
+                                                       // other names read as 0.
+                                                       double.TryParse(s, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out maxVersion);
                                                        if (maxVersion > versionNo)
                                                        {
                                                            versionNo = maxVersion;

@@ -14,9 +14,9 @@ namespace AlbeZo.Tests
 {
     public class RightExportItemsTests
     {
-        static List<MapiMessage> Inbox()
+        static List<MapiMessage> Inbox(string store = null)
         {
-            using (PersonalStorage pst = PersonalStorage.FromFile(Ui.Store))
+            using (PersonalStorage pst = PersonalStorage.FromFile(store ?? Ui.Store))
             {
                 FolderInfo inbox = pst.RootFolder.EnumerateFolders().First(f => f.DisplayName == "Inbox");
                 return inbox.GetContents().Select(info => pst.ExtractMessage(info)).ToList();
@@ -72,14 +72,22 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Export_WithoutDestination_SaysSoAndStartsNothing()
+        public void Export_WithoutDestination_OrWhereNoFolderCanBeMade_SaysSo()
         {
             using (RightExportItems form = Open(Inbox()))
             {
-                int boxes = Ui.Answer(() => Ui.Get<Button>(form, "btnExport").PerformClick(), n => n >= 1);
+                Button export = Ui.Get<Button>(form, "btnExport");
+                int boxes = Ui.Answer(() => export.PerformClick(), n => n >= 1);
                 Application.DoEvents();
                 Assert.Equal(1, boxes);
-                Assert.True(Ui.Get<Button>(form, "btnExport").Enabled);
+                Assert.True(export.Enabled);
+                Assert.Empty(Ui.Get<Label>(form, "lblStatus").Text);
+
+                // The notice, then the error: the button comes back and the run is not said to be done.
+                Ui.Set(form, "destinationPath", Ui.Unwritable());
+                Ui.Get<RadioButton>(form, "rbEml").Checked = true;
+                Assert.Equal(2, Ui.Answer(() => export.PerformClick(), n => n >= 2 && export.Enabled));
+                Assert.False(Ui.Get<Panel>(form, "pnlProgress").Visible);
                 Assert.Empty(Ui.Get<Label>(form, "lblStatus").Text);
             }
         }
@@ -99,7 +107,7 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Eml_OneMimeFilePerItem()
+        public void Eml_OneMimeFilePerItem_KeepingAnRtfBodyAndAttachmentsOfOneName()
         {
             List<MapiMessage> messages = Inbox();
             using (RightExportItems form = Open(messages))
@@ -110,6 +118,14 @@ namespace AlbeZo.Tests
                 Assert.All(mails, m => Assert.Equal(messages.First(x => x.Subject == m.Subject).DeliveryTime.ToString(), m.Date.LocalDateTime.ToString()));
                 Assert.Contains(mails, m => m.HtmlBody != null);
                 Assert.Contains(mails, m => m.TextBody != null && m.Attachments.Any());
+            }
+
+            string store = Ui.StoreOf("<item subject=\"Plan\"><body type=\"Rtf\">{\\rtf1 Plan for Q2}</body><attachment name=\"a.txt\">b25l</attachment><attachment name=\"a.txt\">dHdv</attachment></item>");
+            using (RightExportItems form = Open(Inbox(store)))
+            {
+                MimeMessage mail = MimeMessage.Load(Ui.Files(Export(form, "rbEml"), "*" + Ui.Hidden(2048)).Single());
+                Assert.Equal("Plan for Q2", mail.TextBody.Trim());
+                Assert.Equal(new[] { "one", "two" }, mail.Attachments.Cast<MimePart>().Select(a => new StreamReader(a.Content.Open()).ReadToEnd()));
             }
         }
 
@@ -173,11 +189,20 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Cancel_AsksThenCloses()
+        public void Cancel_AsksThenCloses_AndStopsARunningExport()
         {
             using (RightExportItems form = Open(Inbox()))
             {
                 Ui.CancelAsksThenCloses(form, Ui.Get<Button>(form, "btnCancel"));
+            }
+
+            using (RightExportItems form = Open(Enumerable.Repeat(Inbox()[0], 20).ToList()))
+            {
+                string dest = Ui.NewDestination();
+                Ui.Set(form, "destinationPath", dest);
+                Ui.Get<RadioButton>(form, "rbEml").Checked = true;
+                Ui.CancelAtTheFirstItem(form, Ui.Get<Label>(form, "lblStatus"), Ui.Get<Button>(form, "btnExport"), Ui.Get<Button>(form, "btnCancel"));
+                Assert.Single(Ui.Files(dest, "*" + Ui.Hidden(2048)));
             }
         }
 

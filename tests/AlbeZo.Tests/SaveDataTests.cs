@@ -61,7 +61,7 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Convert_WithoutDestination_SaysSoAndStartsNothing()
+        public void Convert_WithoutDestination_OrWhereNoFolderCanBeMade_SaysSo()
         {
             using (SaveData form = Open())
             {
@@ -71,6 +71,12 @@ namespace AlbeZo.Tests
                 Assert.Equal(1, boxes);
                 Assert.True(convert.Enabled);
                 Assert.Equal(Ui.Hidden(614), Ui.Get<LinkLabel>(form, "currentItemLinkLabel").Text);
+
+                // The notice, the error, then the controls come back.
+                Ui.Set(form, "gDestinationFolder", Ui.Unwritable());
+                Ui.Get<RadioButton>(form, "formatRadioButton5").Checked = true;
+                Assert.Equal(3, Ui.Answer(() => convert.PerformClick(), n => n >= 3 && convert.Enabled));
+                Assert.False(Ui.Get<Panel>(form, "loadingPanel").Visible);
             }
         }
 
@@ -124,7 +130,7 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Msg_OutlookMessagesAndTheirFieldsAsCsv()
+        public void Msg_OutlookMessagesAndTheirFieldsAsCsv_EachItemAndAttachmentKept()
         {
             using (SaveData form = Open())
             {
@@ -133,6 +139,18 @@ namespace AlbeZo.Tests
                 Assert.Equal(7, msgs.Length);
                 Assert.All(msgs, path => Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }, File.ReadAllBytes(path).Take(4)));
                 Assert.Equal(7, Directory.GetFiles(dest, "*.csv", SearchOption.AllDirectories).Length);
+            }
+
+            // Two items of one subject, each with an attachment named a.txt: two messages, and each
+            // CSV points at its own attachment's data.
+            string item = "<item subject=\"Same\"><attachment name=\"a.txt\">{0}</attachment></item>";
+            using (SaveData form = Open(Ui.StoreOf(string.Format(item, "b25l") + string.Format(item, "dHdv"))))
+            {
+                string dest = Convert(form, "formatRadioButton4");
+                Assert.Equal(2, Directory.GetFiles(dest, "*.msg", SearchOption.AllDirectories).Length);
+                IEnumerable<string> attachments = Directory.GetFiles(dest, "*.csv", SearchOption.AllDirectories).OrderBy(p => p)
+                    .Select(p => File.ReadAllText(System.Text.RegularExpressions.Regex.Match(File.ReadAllText(p), "\"([^\"]*a\\.txt);\"").Groups[1].Value));
+                Assert.Equal(new[] { "one", "two" }, attachments);
             }
         }
 
@@ -214,6 +232,15 @@ namespace AlbeZo.Tests
                     MapiMessage first = pst.ExtractMessage(folders["Sent Items"].GetContents().First());
                     Assert.NotEmpty(first.Subject);
                 }
+
+                // A folder added with no class takes its class from its name: mail for the mail folders.
+                form.CreatePST(Path.Combine(dest, "bare.pst"), "");
+                foreach (string name in new[] { "Inbox", "Junk Email", "Sent Items", "Trash", "Archive" })
+                {
+                    form.AddFolder(name, "");
+                }
+                Assert.All(Ui.Get<PersonalStorage>(form, "pstFile").RootFolder.EnumerateFolders(), f => Assert.Equal("IPF.Note", f.ContainerClass));
+                form.ReleaseStore();
             }
         }
 
@@ -249,11 +276,21 @@ namespace AlbeZo.Tests
         }
 
         [Fact]
-        public void Cancel_AsksThenCloses()
+        public void Cancel_AsksThenCloses_AndStopsARunningConversion()
         {
             using (SaveData form = Open())
             {
                 Ui.CancelAsksThenCloses(form, Ui.Get<Button>(form, "closeButton"));
+            }
+
+            using (SaveData form = Open())
+            {
+                string dest = Ui.NewDestination();
+                Ui.Set(form, "gDestinationFolder", dest);
+                Ui.Get<RadioButton>(form, "formatRadioButton5").Checked = true;
+                Ui.CancelAtTheFirstItem(form, Ui.Get<LinkLabel>(form, "currentItemLinkLabel"), Ui.Get<Button>(form, "convertButton"), Ui.Get<Button>(form, "closeButton"));
+                Assert.Single(Directory.GetFiles(dest, "*.eml", SearchOption.AllDirectories));
+                Assert.Single(Directory.GetDirectories(dest));
             }
         }
 
@@ -307,8 +344,9 @@ namespace AlbeZo.Tests
         [Fact]
         public void ConvertHtmlToText_StripsTagsAndDecodesEntities()
         {
-            Assert.Equal("Hi (c) \"you\" - 1  2", SaveData.ConvertHtmlToText("<p class=\"a\">Hi&nbsp; &copy; &ldquo;you&rdquo; &mdash; 1 &times; 2&hellip;</p>"));
-            Assert.Equal(";", SaveData.ConvertHtmlToText("&lt;b&gt;"));
+            Assert.Equal("Hi (c) \"you\" - 1 x 2...", SaveData.ConvertHtmlToText("<p class=\"a\">Hi&nbsp; &copy; &ldquo;you&rdquo; &mdash; 1 &times; 2&hellip;</p>"));
+            Assert.Equal("if a < b and c > d then <b>", SaveData.ConvertHtmlToText("<p>if a &lt; b and c &gt; d then &lt;b&gt;</p>"));
+            Assert.Equal("Tom & Jerry; Tea", SaveData.ConvertHtmlToText("Tom & Jerry; Tea&amp;"));
         }
     }
 }

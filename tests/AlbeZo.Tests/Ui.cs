@@ -76,6 +76,41 @@ namespace AlbeZo.Tests
             Assert.True(form.IsDisposed || !form.Visible);
         }
 
+        /// <summary>
+        /// Starts a run with start, and at its first item's progress, shown while the worker waits on
+        /// the UI thread, clicks cancel and answers Yes; then gives the worker time to go on if it would.
+        /// </summary>
+        public static void CancelAtTheFirstItem(Form form, Control progress, Button start, Button cancel)
+        {
+            bool asked = false;
+            progress.TextChanged += (s, e) =>
+            {
+                if (!asked)
+                {
+                    asked = true;
+                    cancel.PerformClick();
+                }
+            };
+            Answer(() => start.PerformClick(), n => form.IsDisposed, DialogResult.Yes);
+            System.Threading.Thread.Sleep(1000);
+        }
+
+        /// <summary>A folder path below a plain file, where no folder can be made.</summary>
+        public static string Unwritable()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(NewDestination()), "file");
+            File.WriteAllText(file, "");
+            return Path.Combine(file, "out");
+        }
+
+        /// <summary>A store in the stand-in's format whose one mail folder, Inbox, holds the given items.</summary>
+        public static string StoreOf(string items)
+        {
+            string path = Path.Combine(Path.GetDirectoryName(NewDestination()), "store.xml");
+            File.WriteAllText(path, "<store name=\"Test\" id=\"1\"><folder id=\"2\" name=\"Inbox\" class=\"IPF.Note\">" + items + "</folder></store>");
+            return path;
+        }
+
         /// <summary>The store's folders, as the start lists them.</summary>
         public static List<clsFolderList> Folders(string store)
         {
