@@ -499,13 +499,14 @@ namespace AlbeZo
 
                                             this.CreateMimeFile(fullPath, message.Headers.ToString(), body, bodyType, attachmentPaths, fromAddress, toAddresses, ccAddresses, bccAddresses, message.DeliveryTime.ToString(), message.Subject);
 
-                                            // The temp copies are in the message file now, so their
-                                            // folders go.
+                                            // The temp copies are in the message file now, so they
+                                            // and their folders go.
                                             foreach (var attachmentFile in Regex.Split(attachmentPaths, FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(2034)))
                                             {
                                                 if (attachmentFile != string.Empty)
                                                 {
-                                                    System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(attachmentFile), true);
+                                                    System.IO.File.Delete(attachmentFile);
+                                                    System.IO.Directory.Delete(System.IO.Path.GetDirectoryName(attachmentFile));
                                                 }
                                             }
                                         }
