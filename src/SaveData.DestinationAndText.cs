@@ -169,12 +169,12 @@ namespace AlbeZo
                 // The stamp uses the current culture's format, with slashes, backslashes, colons
                 // and spaces stripped, so "12:30:45 PM" contributes "123045PM". This keeps the new
                 // name apart from the existing file.
-                string d3b = DateTime.Now.ToString();
-                d3b = d3b.Replace("/", "");
-                d3b = d3b.Replace("\\", "");
-                d3b = d3b.Replace(":", "");
-                d3b = d3b.Replace(" ", "");
-                Filepath = gDestinationFolder + "\\" + DestinationStoreName + d3b + ".pst";
+                string timestamp = DateTime.Now.ToString();
+                timestamp = timestamp.Replace("/", "");
+                timestamp = timestamp.Replace("\\", "");
+                timestamp = timestamp.Replace(":", "");
+                timestamp = timestamp.Replace(" ", "");
+                Filepath = gDestinationFolder + "\\" + DestinationStoreName + timestamp + ".pst";
                 return Filepath;
             }
             return Filepath;

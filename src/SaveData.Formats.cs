@@ -23,8 +23,8 @@ namespace AlbeZo
         StreamWriter f1;
         StreamWriter reportWriter;
         string outputFileName;
-        string B34qsknKVj;
-        string lOMqaffghN;
+        string outputExtension;
+        string csvExtension;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetConversionType(RadioButton radio, string type)

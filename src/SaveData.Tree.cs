@@ -1,10 +1,10 @@
 /*
  * Fills the folderTreeView tree with the source store's folders for one item kind, and tracks the
- * chosen output extension in B34qsknKVj. BuildTreeView adds a root node keyed by SourceOSTPath,
+ * chosen output extension in outputExtension. BuildTreeView adds a root node keyed by SourceOSTPath,
  * then walks FolderList. It splits each folder's FullPath into segments and creates or reuses one
  * node per segment, recording every new node in TreeNodesAddedForVerification. BtnSave_Click runs it for mail folders
  * and then switches which option controls are enabled. Each format radio handler overwrites
- * B34qsknKVj, so the last one to run sets the extension, and three of them also tie a control's
+ * outputExtension, so the last one to run sets the extension, and three of them also tie a control's
  * Enabled state to a checkbox.
  */
 using Microsoft.Win32;
@@ -312,7 +312,7 @@ namespace AlbeZo
         private void BtnSave_Click(object e, EventArgs i)
         {
             // Sets the mbox extension directly, whatever radio button is checked.
-            B34qsknKVj = ".mbox";
+            outputExtension = ".mbox";
             // BuildTreeView wants an empty tree, so a second run does not add a second root.
             folderTreeView.Nodes.Clear();
             TreeNodesAddedForVerification.Clear();
@@ -325,31 +325,31 @@ namespace AlbeZo
 
         /// <summary>
         /// CheckedChanged fires both when the button is checked and when it is unchecked; these
-        /// handlers do not read Checked, so B34qsknKVj is set either way.
+        /// handlers do not read Checked, so outputExtension is set either way.
         /// </summary>
         private void raCSV_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".csv";
+            outputExtension = ".csv";
         }
 
         private void raPST_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".pst";
+            outputExtension = ".pst";
         }
 
         private void raEmlx_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".emlx";
+            outputExtension = ".emlx";
         }
 
         private void raEml_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".eml";
+            outputExtension = ".eml";
         }
 
         private void raIPM_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".ipm";
+            outputExtension = ".ipm";
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace AlbeZo
         /// </summary>
         private void raaMBOX_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".mbox";
+            outputExtension = ".mbox";
             if (formatRadioButton1.Checked)
                 generalOptionCheckBox.Enabled = true;
             else
@@ -369,12 +369,12 @@ namespace AlbeZo
         }
 
         /// <summary>
-        /// Writes lOMqaffghN rather than B34qsknKVj, so B34qsknKVj keeps whatever extension was
-        /// last set.
+        /// Writes csvExtension rather than outputExtension, so outputExtension keeps whatever
+        /// extension was last set.
         /// </summary>
         private void raCSV_CheckedChanged_1(object e, EventArgs i)
         {
-            lOMqaffghN = ".csv";
+            csvExtension = ".csv";
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace AlbeZo
         /// </summary>
         private void radioButtonE2K_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".e2k";
+            outputExtension = ".e2k";
             if (formatRadioButton2.Checked)
                 format2OptionCheckBox.Enabled = true;
             else
@@ -394,7 +394,7 @@ namespace AlbeZo
         /// </summary>
         private void radioButtonPST_CheckedChanged(object e, EventArgs i)
         {
-            B34qsknKVj = ".pst";
+            outputExtension = ".pst";
             if (formatRadioButton3.Checked)
                 format3OptionCheckBox.Enabled = true;
             else

@@ -89,51 +89,47 @@ namespace AlbeZo
         private LoadingCircle loadingCircle1;
         private Label lbl_selectcategory;
         /// <summary>
-        /// Backs the treeView property; it is a different field from treeView1, which the check
-        /// handler works on.
+        /// Backs the treeView property; it is a different field from treeView1.
         /// </summary>
-        private TreeView t;
+        private TreeView treeViewValue;
         string temp_SoftwareAs;
-        string tb_DestEmailIdText;
+        string destinationStoreNameValue;
         string sourceOSTPathText;
         public TreeView treeView
         {
-            get { return t; }
-            set { t = value; }
+            get { return treeViewValue; }
+            set { treeViewValue = value; }
         }
         public string SoftwareAs
         {
             get { return temp_SoftwareAs; }
             set { temp_SoftwareAs = value; }
         }
-        /// <summary>
-        /// Stored in tb_DestEmailIdText, which is a plain string field, not a text box.
-        /// </summary>
         public string DestinationStoreName
         {
-            get { return tb_DestEmailIdText; }
-            set { tb_DestEmailIdText = value; }
+            get { return destinationStoreNameValue; }
+            set { destinationStoreNameValue = value; }
         }
         public string SourceOSTPath
         {
             get { return sourceOSTPathText; }
             set { sourceOSTPathText = value; }
         }
-        List<clsFolderList> FolderList1;
+        List<clsFolderList> folderList;
         public List<clsFolderList> FolderList
         {
-            get { return FolderList1; }
-            set { FolderList1 = value; }
+            get { return folderList; }
+            set { folderList = value; }
         }
-        Product getproductname;
+        Product product;
         /// <summary>
         /// Must be set before the convert button is used, because its pd_title is the caption of
         /// every message box in that handler.
         /// </summary>
         public Product pd
         {
-            get { return getproductname; }
-            set { getproductname = value; }
+            get { return product; }
+            set { product = value; }
         }
         string temppath;
         public string tempPath
