@@ -270,13 +270,13 @@ namespace AlbeZo
                                             // the UI thread with Invoke. The status text is
                                             // updated only when the subject is non-null. The
                                             // progress value is set either way.
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -346,13 +346,13 @@ namespace AlbeZo
                                         message.Save(mMBoxPath + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1800) + mailfilename + i.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1848));
                                         if (this.lblStatus.InvokeRequired)
                                         {
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -513,13 +513,13 @@ namespace AlbeZo
 
                                         if (this.lblStatus.InvokeRequired)
                                         {
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -625,13 +625,13 @@ namespace AlbeZo
 
                                         if (this.lblStatus.InvokeRequired)
                                         {
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -698,13 +698,13 @@ namespace AlbeZo
 
                                         if (this.lblStatus.InvokeRequired)
                                         {
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -768,13 +768,13 @@ namespace AlbeZo
 
                                         if (this.lblStatus.InvokeRequired)
                                         {
-                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
+                                            this.lblStatus.Invoke((System.Windows.Forms.MethodInvoker)delegate { this.progressBar.Value = i; if (message.Subject != null) { this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782); } });
                                         }
                                         else
                                         {
                                             if (message.Subject != null)
                                             {
-                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject.ToString() + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
+                                                this.lblStatus.Text = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1730) + i + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1764) + counter + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1770) + message.Subject + FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1782);
                                             }
                                         }
                                     }
@@ -1631,10 +1631,9 @@ namespace AlbeZo
             // Selected indices are positions in the list view. They match tempMessageList
             // positions only while the view shows the messages in list order.
             var SelectedIndex = this.objectListView1.SelectedIndices;
-            foreach (var value in SelectedIndex)
+            foreach (int value in SelectedIndex)
             {
-                var intItemIndex = int.Parse(value.ToString());
-                ArrayIndex.Add(intItemIndex);
+                ArrayIndex.Add(value);
             }
 
             this.ExportItemIndex = ArrayIndex;
@@ -1666,8 +1665,7 @@ namespace AlbeZo
             // index into tempMessageList. Any other object type in CheckedObjects throws here.
             foreach (clsMessageHeader value in CheckedIndex)
             {
-                var intItemIndex = int.Parse(value.no.ToString());
-                ArrayIndex.Add(intItemIndex);
+                ArrayIndex.Add(value.no);
             }
 
             this.ExportItemIndex = ArrayIndex;

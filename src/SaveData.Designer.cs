@@ -94,17 +94,17 @@ namespace AlbeZo
             //
             // formatGroupBox
             //
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.generalOptionCheckBox));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.format3OptionCheckBox));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton3));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.format2OptionCheckBox));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton2));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton1));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton7));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton6));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton4));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton5));
-            this.formatGroupBox.Controls.Add((System.Windows.Forms.Control)(this.formatRadioButton8));
+            this.formatGroupBox.Controls.Add(this.generalOptionCheckBox);
+            this.formatGroupBox.Controls.Add(this.format3OptionCheckBox);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton3);
+            this.formatGroupBox.Controls.Add(this.format2OptionCheckBox);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton2);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton1);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton7);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton6);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton4);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton5);
+            this.formatGroupBox.Controls.Add(this.formatRadioButton8);
             this.formatGroupBox.Location = new System.Drawing.Point(211, 93);
             this.formatGroupBox.Name = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(182);
             this.formatGroupBox.Size = new System.Drawing.Size(407, 191);
@@ -235,8 +235,8 @@ namespace AlbeZo
             //
             // destinationGroupBox
             //
-            this.destinationGroupBox.Controls.Add((System.Windows.Forms.Control)(this.browseButton));
-            this.destinationGroupBox.Controls.Add((System.Windows.Forms.Control)(this.outputPathTextBox));
+            this.destinationGroupBox.Controls.Add(this.browseButton);
+            this.destinationGroupBox.Controls.Add(this.outputPathTextBox);
             this.destinationGroupBox.Location = new System.Drawing.Point(211, 28);
             this.destinationGroupBox.Name = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(372);
             this.destinationGroupBox.Size = new System.Drawing.Size(406, 47);
@@ -382,8 +382,8 @@ namespace AlbeZo
             //
             this.loadingPanel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.loadingPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.loadingPanel.Controls.Add((System.Windows.Forms.Control)(this.loadingCircle));
-            this.loadingPanel.Controls.Add((System.Windows.Forms.Control)(this.loadingLabel));
+            this.loadingPanel.Controls.Add(this.loadingCircle);
+            this.loadingPanel.Controls.Add(this.loadingLabel);
             this.loadingPanel.Location = new System.Drawing.Point(209, 439);
             this.loadingPanel.Name = FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1078);
             this.loadingPanel.Size = new System.Drawing.Size(408, 31);
@@ -423,20 +423,20 @@ namespace AlbeZo
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.ClientSize = new System.Drawing.Size(624, 497);
-            this.Controls.Add((System.Windows.Forms.Control)(this.loadingPanel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.formatLinkLabel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.separatorPanel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.statusStrip));
-            this.Controls.Add((System.Windows.Forms.Control)(this.folderTreeView));
-            this.Controls.Add((System.Windows.Forms.Control)(this.currentItemLinkLabel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.progressLabel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.progressBar));
-            this.Controls.Add((System.Windows.Forms.Control)(this.statusLinkLabel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.closeButton));
-            this.Controls.Add((System.Windows.Forms.Control)(this.convertButton));
-            this.Controls.Add((System.Windows.Forms.Control)(this.destinationLinkLabel));
-            this.Controls.Add((System.Windows.Forms.Control)(this.destinationGroupBox));
-            this.Controls.Add((System.Windows.Forms.Control)(this.formatGroupBox));
+            this.Controls.Add(this.loadingPanel);
+            this.Controls.Add(this.formatLinkLabel);
+            this.Controls.Add(this.separatorPanel);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.folderTreeView);
+            this.Controls.Add(this.currentItemLinkLabel);
+            this.Controls.Add(this.progressLabel);
+            this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.statusLinkLabel);
+            this.Controls.Add(this.closeButton);
+            this.Controls.Add(this.convertButton);
+            this.Controls.Add(this.destinationLinkLabel);
+            this.Controls.Add(this.destinationGroupBox);
+            this.Controls.Add(this.formatGroupBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1238))));
             this.MaximizeBox = false;

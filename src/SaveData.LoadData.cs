@@ -97,8 +97,8 @@ namespace AlbeZo
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									this.AddFolder(objFolder.RetrieveFullPath().ToString(), objFolder.ContainerClass);
-									this.initFolder(objFolder.RetrieveFullPath().ToString());
+									this.AddFolder(objFolder.RetrieveFullPath(), objFolder.ContainerClass);
+									this.initFolder(objFolder.RetrieveFullPath());
 									try
 									{
 										MessageInfoCollection messageInfoCollection = objFolder.GetContents();
@@ -107,7 +107,7 @@ namespace AlbeZo
 											// The maximum is the item count plus one, so an empty
 											// folder still gives a valid range of 1.
 											this.progressBar.Maximum = messageInfoCollection.Count + 1;
-											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 										};
 										if (this.progressLabel.InvokeRequired)
 										{
@@ -161,7 +161,7 @@ namespace AlbeZo
 																" of ",
 																counter,
 																": ",
-																message.Subject.ToString(),
+																message.Subject,
 																""
 															});
 														}
@@ -200,7 +200,7 @@ namespace AlbeZo
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19676" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19676" + this.MakeSafeFolderName(objFolder.RetrieveFullPath());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
@@ -208,7 +208,7 @@ namespace AlbeZo
 										MethodInvoker method = delegate()
 										{
 											this.progressBar.Maximum = messageInfoCollection.Count + 1;
-											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 										};
 										if (this.progressLabel.InvokeRequired)
 										{
@@ -267,8 +267,7 @@ namespace AlbeZo
 															// file.
 															if (objFolder.ContainerClass.ToLower().Contains("contact"))
 															{
-																MapiContact mapiContact = new MapiContact();
-																mapiContact = (MapiContact)message.ToMapiMessageItem();
+																MapiContact mapiContact = (MapiContact)message.ToMapiMessageItem();
 																// In combined mode each card is saved to a temp
 																// file, copied into the shared writer with a newline
 																// after it, and the temp file is deleted.
@@ -311,8 +310,7 @@ namespace AlbeZo
 															// container class contains "appointment".
 															if (objFolder.ContainerClass.ToLower().Contains("appointment"))
 															{
-																MapiCalendar mapiCalendar = new MapiCalendar();
-																mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
+																MapiCalendar mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
 																// This combined mode uses the same
 																// temp-file-then-append steps as the vCard path.
 																if (this.format3OptionCheckBox.Checked)
@@ -362,7 +360,7 @@ namespace AlbeZo
 																" of ",
 																counter,
 																": ",
-																message.Subject.ToString(),
+																message.Subject,
 																""
 															});
 														}
@@ -401,7 +399,7 @@ namespace AlbeZo
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A190C4" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A190C4" + this.MakeSafeFolderName(objFolder.RetrieveFullPath());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
@@ -409,7 +407,7 @@ namespace AlbeZo
 										MethodInvoker method = delegate()
 										{
 											this.progressBar.Maximum = messageInfoCollection.Count + 1;
-											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 										};
 										if (this.progressLabel.InvokeRequired)
 										{
@@ -559,7 +557,7 @@ namespace AlbeZo
 																" of ",
 																counter,
 																": ",
-																message.Subject.ToString(),
+																message.Subject,
 																""
 															});
 														}
@@ -600,7 +598,7 @@ namespace AlbeZo
 									if (this.IsNodeChecked(folderItem.FullPath))
 									{
 										FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-										string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A1968B" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+										string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A1968B" + this.MakeSafeFolderName(objFolder.RetrieveFullPath());
 										// The output directory is created for every save type
 										// except "PST".
 										if (this.PstConversionType != "PST")
@@ -624,7 +622,7 @@ namespace AlbeZo
 												MethodInvoker method = delegate()
 												{
 													this.progressBar.Maximum = messageInfoCollection.Count + 1;
-													this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+													this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 												};
 												if (this.progressLabel.InvokeRequired)
 												{
@@ -695,7 +693,7 @@ namespace AlbeZo
 																		" of ",
 																		counter,
 																		": ",
-																		message.Subject.ToString(),
+																		message.Subject,
 																		""
 																	});
 																}
@@ -746,7 +744,7 @@ namespace AlbeZo
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19546" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A19546" + this.MakeSafeFolderName(objFolder.RetrieveFullPath());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
@@ -754,7 +752,7 @@ namespace AlbeZo
 										MethodInvoker method = delegate()
 										{
 											this.progressBar.Maximum = messageInfoCollection.Count + 1;
-											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 										};
 										if (this.progressLabel.InvokeRequired)
 										{
@@ -891,7 +889,7 @@ namespace AlbeZo
 																" of ",
 																counter,
 																": ",
-																message.Subject.ToString(),
+																message.Subject,
 																""
 															});
 														}
@@ -930,7 +928,7 @@ namespace AlbeZo
 								if (this.IsNodeChecked(folderItem.FullPath))
 								{
 									FolderInfo objFolder = this.pst.GetFolderById(folderItem.folderInfo.EntryId);
-									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A198F9" + this.MakeSafeFolderName(objFolder.RetrieveFullPath().ToString());
+									string folderPath = this.gDestinationFolder + "\\IEC2141D49F545180BECFCFB812A198F9" + this.MakeSafeFolderName(objFolder.RetrieveFullPath());
 									Directory.CreateDirectory(folderPath);
 									try
 									{
@@ -938,7 +936,7 @@ namespace AlbeZo
 										MethodInvoker method = delegate()
 										{
 											this.progressBar.Maximum = messageInfoCollection.Count + 1;
-											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath().ToString() + "";
+											this.progressLabel.Text = "Exporing Current Folder: " + objFolder.RetrieveFullPath() + "";
 										};
 										if (this.progressLabel.InvokeRequired)
 										{
@@ -996,7 +994,7 @@ namespace AlbeZo
 																" of ",
 																counter,
 																": ",
-																message.Subject.ToString(),
+																message.Subject,
 																""
 															});
 														}

@@ -317,7 +317,7 @@ namespace AlbeZo.Tests
             {
                 string dest = Ui.NewDestination();
                 Ui.Set(form, "gDestinationFolder", dest);
-                string path = (string)form.getPSTPath("");
+                string path = form.getPSTPath("");
                 Assert.Equal(dest + "\\sample.pst", path);
                 File.WriteAllText(path, "");
                 string other = form.getPSTPath("");
