@@ -87,11 +87,11 @@ namespace AlbeZo
             // This first looks up the ProgID directly. If that fails, it looks for a versioned
             // ProgID built from a registry subkey. Every failure returns false instead of
             // throwing.
-            Type T = null;
+            Type progIdType = null;
             try
             {
-                T = Type.GetTypeFromProgID(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1382), false);
-                if (T == null)
+                progIdType = Type.GetTypeFromProgID(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1382), false);
+                if (progIdType == null)
                 {
                     Microsoft.Win32.RegistryKey key = null;
                     try
@@ -116,7 +116,7 @@ namespace AlbeZo
                             key.Close();
                             if (Version != 0)
                             {
-                                T = Type.GetTypeFromProgID(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1478) + Version.ToString().Replace(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1522), FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1528)), false);
+                                progIdType = Type.GetTypeFromProgID(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1478) + Version.ToString().Replace(FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1522), FIwwpEX0E1Zs8kvQZM.KeLLWChej0iHQaQdoM.Fu3OiLD9yi(1528)), false);
                             }
                         }
                     }
@@ -133,7 +133,7 @@ namespace AlbeZo
             {
             }
 
-            return T != null;
+            return progIdType != null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,10 +23,10 @@ namespace AlbeZo
         /// </summary>
         private void BuildTreeView(string MELVAZAType)
         {
-            int popnum = 10;
+            int imageIndex = 10;
             // The root's key and text are both SourceOSTPath, and its text is what gets stripped
             // from each FullPath below.
-            folderTreeView.Nodes.Add(SourceOSTPath, SourceOSTPath, popnum, popnum);
+            folderTreeView.Nodes.Add(SourceOSTPath, SourceOSTPath, imageIndex, imageIndex);
 
             // Every branch resets FolderPath and tn for each item, so one folder's walk never
             // continues from another's.
@@ -47,27 +47,27 @@ namespace AlbeZo
                         // Replace gives "\Inbox\Sub", and Split gives "", "Inbox" and "Sub"; the
                         // empty leading piece is skipped below.
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
                                 // The key is the accumulated relative path, so "Inbox\" and then
                                 // "Inbox\Sub\"; folders that share a name under different parents
                                 // still get distinct keys.
-                                FolderPath = FolderPath + item1 + '\\';
+                                FolderPath = FolderPath + segmentName + '\\';
                                 // Every ancestor segment is passed the container class of the
                                 // folder being walked, not its own, so a parent's image index
                                 // depends on the child that creates it first.
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
                                 // Find with searchAllChildren true looks up the key anywhere in
                                 // the tree; reusing a found node keeps its original image, and
                                 // folders with a shared ancestor share one node.
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                         // Mail nodes start checked, and so do feed nodes; task,
                                         // calendar, journal and note nodes are added unchecked.
@@ -75,14 +75,14 @@ namespace AlbeZo
                                     }
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                         tn.Checked = true;
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 // Each segment node is expanded as it is reached, so the whole
                                 // path down to this folder is shown open.
@@ -102,29 +102,29 @@ namespace AlbeZo
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.task"))
                     {
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
-                                FolderPath = FolderPath + item1 + '\\';
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                FolderPath = FolderPath + segmentName + '\\';
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 tn.Expand();
                             }
@@ -142,30 +142,30 @@ namespace AlbeZo
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.appointment"))
                     {
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
-                                FolderPath = FolderPath + item1 + '\\';
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                FolderPath = FolderPath + segmentName + '\\';
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                     
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 tn.Expand();
                             }
@@ -183,29 +183,29 @@ namespace AlbeZo
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.journal"))
                     {
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
-                                FolderPath = FolderPath + item1 + '\\';
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                FolderPath = FolderPath + segmentName + '\\';
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }                        
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 tn.Expand();
                             }
@@ -223,29 +223,29 @@ namespace AlbeZo
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.note"))
                     {
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
-                                FolderPath = FolderPath + item1 + '\\';
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                FolderPath = FolderPath + segmentName + '\\';
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }                        
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 tn.Expand();
                             }
@@ -263,31 +263,31 @@ namespace AlbeZo
                     if (item.FullPath != null && item.folderInfo.ContainerClass.ToLower().Contains("ipf.note.rss.channel"))
                     {
                         string[] FolderNames = item.FullPath.Replace(folderTreeView.Nodes[0].Text, "").Split('\\');
-                        foreach (string item1 in FolderNames)
+                        foreach (string segmentName in FolderNames)
                         {
-                            if (item1 != "")
+                            if (segmentName != "")
                             {
-                                FolderPath = FolderPath + item1 + '\\';
-                                popnum = GetFolderStatus(item1, item.folderInfo.ContainerClass);
-                                TreeNode[] T = folderTreeView.Nodes.Find(FolderPath, true);
-                                if (T.Length == 0)
+                                FolderPath = FolderPath + segmentName + '\\';
+                                imageIndex = GetFolderStatus(segmentName, item.folderInfo.ContainerClass);
+                                TreeNode[] foundNodes = folderTreeView.Nodes.Find(FolderPath, true);
+                                if (foundNodes.Length == 0)
                                 {
                                     if (tn == null)
                                     {
-                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = folderTreeView.Nodes[0].Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         tn.Checked = true;
                                         TreeNodesAddedForVerification.Add(tn);
                                     }                            
                                     else
                                     {
-                                        tn = tn.Nodes.Add(FolderPath, item1, popnum, popnum);
+                                        tn = tn.Nodes.Add(FolderPath, segmentName, imageIndex, imageIndex);
                                         tn.Checked = true;
                                         TreeNodesAddedForVerification.Add(tn);
                                     }
                                 }
                                 else
                                 {
-                                    tn = T[0];
+                                    tn = foundNodes[0];
                                 }
                                 tn.Expand();
                             }
@@ -300,7 +300,7 @@ namespace AlbeZo
         /// <summary>
         /// Closes the form without changing the extension or the tree.
         /// </summary>
-        private void BtnCancel_Click(object e, EventArgs i)
+        private void BtnCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -309,7 +309,7 @@ namespace AlbeZo
         /// The order matters: the tree is emptied, built and fully expanded first, then one option
         /// control is enabled and two are disabled.
         /// </summary>
-        private void BtnSave_Click(object e, EventArgs i)
+        private void BtnSave_Click(object sender, EventArgs e)
         {
             // Sets the mbox extension directly, whatever radio button is checked.
             outputExtension = ".mbox";
@@ -327,27 +327,27 @@ namespace AlbeZo
         /// CheckedChanged fires both when the button is checked and when it is unchecked; these
         /// handlers do not read Checked, so outputExtension is set either way.
         /// </summary>
-        private void raCSV_CheckedChanged(object e, EventArgs i)
+        private void raCSV_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".csv";
         }
 
-        private void raPST_CheckedChanged(object e, EventArgs i)
+        private void raPST_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".pst";
         }
 
-        private void raEmlx_CheckedChanged(object e, EventArgs i)
+        private void raEmlx_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".emlx";
         }
 
-        private void raEml_CheckedChanged(object e, EventArgs i)
+        private void raEml_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".eml";
         }
 
-        private void raIPM_CheckedChanged(object e, EventArgs i)
+        private void raIPM_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".ipm";
         }
@@ -355,7 +355,7 @@ namespace AlbeZo
         /// <summary>
         /// generalOptionCheckBox.Enabled follows formatRadioButton1.Checked as read at the moment this handler runs.
         /// </summary>
-        private void raaMBOX_CheckedChanged(object e, EventArgs i)
+        private void raaMBOX_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".mbox";
             if (formatRadioButton1.Checked)
@@ -364,7 +364,7 @@ namespace AlbeZo
                 generalOptionCheckBox.Enabled = false;
         }
 
-        private void radioButtonEmlx_CheckedChanged(object e, EventArgs i)
+        private void radioButtonEmlx_CheckedChanged(object sender, EventArgs e)
         {
         }
 
@@ -372,7 +372,7 @@ namespace AlbeZo
         /// Writes csvExtension rather than outputExtension, so outputExtension keeps whatever
         /// extension was last set.
         /// </summary>
-        private void raCSV_CheckedChanged_1(object e, EventArgs i)
+        private void raCSV_CheckedChanged_1(object sender, EventArgs e)
         {
             csvExtension = ".csv";
         }
@@ -380,7 +380,7 @@ namespace AlbeZo
         /// <summary>
         /// Sets the e2k extension; format2OptionCheckBox.Enabled then mirrors formatRadioButton2.Checked.
         /// </summary>
-        private void radioButtonE2K_CheckedChanged(object e, EventArgs i)
+        private void radioButtonE2K_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".e2k";
             if (formatRadioButton2.Checked)
@@ -392,7 +392,7 @@ namespace AlbeZo
         /// <summary>
         /// Sets the pst extension; format3OptionCheckBox.Enabled then mirrors formatRadioButton3.Checked.
         /// </summary>
-        private void radioButtonPST_CheckedChanged(object e, EventArgs i)
+        private void radioButtonPST_CheckedChanged(object sender, EventArgs e)
         {
             outputExtension = ".pst";
             if (formatRadioButton3.Checked)

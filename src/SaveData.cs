@@ -152,22 +152,22 @@ namespace AlbeZo
             this.MouseMove += Form_MouseMove;
             this.MouseUp += Form_MouseUp;
         }
-        void Form_MouseDown(object e, MouseEventArgs i)
+        void Form_MouseDown(object sender, MouseEventArgs e)
         {
             isDragging = true;
-            mousePosition = new Point(i.X, i.Y);
+            mousePosition = new Point(e.X, e.Y);
         }
-        void Form_MouseUp(object e, MouseEventArgs i)
+        void Form_MouseUp(object sender, MouseEventArgs e)
         {
             isDragging = false;
         }
-        void Form_MouseMove(object e, MouseEventArgs i)
+        void Form_MouseMove(object sender, MouseEventArgs e)
         {
             if (isDragging)
             {
                 // Example: the mouse was pressed at (10, 5) inside the form and the cursor is now
                 // at screen point (300, 200), so the form moves to (290, 195).
-                Point mp = this.PointToScreen(i.Location);
+                Point mp = this.PointToScreen(e.Location);
                 this.Location = new Point(mp.X - mousePosition.X,
                                           mp.Y - mousePosition.Y);
             }
@@ -232,7 +232,7 @@ namespace AlbeZo
             // a failure before any type is found gives false.
             return !(mapiType == null);
         }
-        void bnConv_Click(object e, EventArgs i)
+        void bnConv_Click(object sender, EventArgs e)
         {
             try
             {
@@ -320,20 +320,20 @@ namespace AlbeZo
             }
             return false;
         }
-        void treeView1_AfterCheck(object e, TreeViewEventArgs i)
+        void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
             // The cascade is bracketed by BeginTreeUpdate and EndTreeUpdate, both run
             // through Invoke on folderTreeView's thread.
             folderTreeView.Invoke(new MethodInvoker(BeginTreeUpdate));
             // Both branches pass the node's new state down, so unticking a folder also unticks all
             // its subfolders.
-            if (i.Node.Checked)
+            if (e.Node.Checked)
             {
-                CheckChildNodes(i.Node, true);
+                CheckChildNodes(e.Node, true);
             }
             else
             {
-                CheckChildNodes(i.Node, false);
+                CheckChildNodes(e.Node, false);
             }
             folderTreeView.Invoke(new MethodInvoker(EndTreeUpdate));
         }
