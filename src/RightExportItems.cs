@@ -1574,7 +1574,7 @@ namespace AlbeZo
                     // The user has already confirmed, so the cancel flag is raised first and the
                     // form still closes even if the thread check below throws. Any exception from
                     // reading the thread state is swallowed by the surrounding catch.
-                    if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
+                    if (this.exportThread.ThreadState == System.Threading.ThreadState.Running && this.exportThread != null)
                     {
                         this.exportThread.Abort();
                         this.exportThreadStart = null;
@@ -1597,7 +1597,7 @@ namespace AlbeZo
                 // the button text no longer matches, and stops a running export. The surrounding
                 // try keeps closing from being blocked by anything the thread check throws.
                 this.cancelRequested = 1;
-                if (this.exportThread.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && this.exportThread != null)
+                if (this.exportThread.ThreadState == System.Threading.ThreadState.Running && this.exportThread != null)
                 {
                     this.exportThread.Abort();
                     this.exportThreadStart = null;

@@ -191,10 +191,9 @@ namespace AlbeZo
                 gCounter = 1;
                 try
                 {
-                    // The state is compared as enum names in text, so it matches only when the
-                    // state is exactly Running. Any exception is swallowed, and the form closes
-                    // either way.
-                    if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
+                    // This matches only when the state is exactly Running. Any exception is
+                    // swallowed, and the form closes either way.
+                    if (mboxConverter.ThreadState == ThreadState.Running && mboxConverter != null)
                     {
                         mboxConverter.Abort();
                         objRef = null;
@@ -214,7 +213,7 @@ namespace AlbeZo
             gCounter = 1;
             try
             {
-                if (mboxConverter.ThreadState.ToString() == ThreadState.Running.ToString() && mboxConverter != null)
+                if (mboxConverter.ThreadState == ThreadState.Running && mboxConverter != null)
                 {
                     mboxConverter.Abort();
                     objRef = null;
